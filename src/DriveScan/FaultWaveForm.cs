@@ -12,14 +12,12 @@ using System.Threading;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
-using Zalvalix.MelveTec.Software.DriveScan.Parameter;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 using Microsoft.Win32;
 using System.Runtime.InteropServices; //**** 调用专用的库
 using ICSharpCode.SharpZipLib.Zip;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using System.Drawing;
-using Zalvalix.MelveTec.Software.DriveScan.Models;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
 using ZedGraph;

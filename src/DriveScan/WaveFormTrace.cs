@@ -9,7 +9,6 @@ using System.ComponentModel;
 using log4net;
 
 using ZedGraph;
-using DataGridViewAutoFilter;
 using Excel = Microsoft.Office.Interop.Excel;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using Zalvalix.MelveTec.Software.DriveScan.Logs;
-using Zalvalix.MelveTec.Entity.Units.Lance;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
 
 namespace Zalvalix.MelveTec.Software.DriveScan.Controls

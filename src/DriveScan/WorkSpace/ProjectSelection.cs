@@ -1,4 +1,3 @@
-using Zalvalix.MelveTec.Software.DriveScan.Constants;
 using Zalvalix.MelveTec.Software.DriveScan.Database;
 using Zalvalix.MelveTec.Software.DriveScan.Logs;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
@@ -7,7 +6,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Zalvalix.MelveTec.Software.DriveScan.Tools;
 
 namespace Zalvalix.MelveTec.Software.DriveScan
 {

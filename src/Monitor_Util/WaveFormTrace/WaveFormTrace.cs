@@ -5,7 +5,6 @@ using ZedGraph;
 using Excel = Microsoft.Office.Interop.Excel;
 
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
-using Zalvalix.MelveTec.Software.DriveScan.DataModel;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
 
 namespace Zalvalix.MelveTec.Software.DriveScan

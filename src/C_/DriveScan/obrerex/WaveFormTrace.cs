@@ -16,7 +16,6 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Zalvalix.MelveTec.Software.DriveScan;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
-using Zalvalix.MelveTec.Software.DriveScan.Pf7000;
 
 using ICSharpCode.SharpZipLib.BZip2;
 

@@ -1,9 +1,5 @@
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
-using Zalvalix.MelveTec.Software.DriveScan.Enums;
-using Zalvalix.MelveTec.Software.DriveScan.Log;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
-using Zalvalix.MelveTec.Software.DriveScan.Protocol.MobusSeial;
-using Zalvalix.MelveTec.Software.DriveScan.Protocol.MobusTcp;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 using System;
 using System.Collections.Generic;
@@ -21,7 +17,6 @@ using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Data;
-using Zalvalix.MelveTec.Software.DriveScan.DataInterface.Common;
 using System.Runtime.InteropServices;
 
 namespace Zalvalix.MelveTec.Software.DriveScan

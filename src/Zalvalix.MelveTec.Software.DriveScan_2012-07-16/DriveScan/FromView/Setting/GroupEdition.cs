@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using Zalvalix.MelveTec.Software.DriveScan.Database;
 using Zalvalix.MelveTec.Software.DriveScan.Logs;
-using Zalvalix.MelveTec.Software.DriveScan.Model;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 

@@ -317,12 +317,12 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.num_max_16.Text = "";
             this.lblUnit_16.Text = "";
 
-            this.Load_Parameter();
+            this.Load_WaveGroups();
         }
         /// <summary>
         /// 加载波形公共控件
         /// </summary>
-        private void Load_Parameter()
+        private void Load_WaveGroups()
         {
             string strNo = "";
             string group = "grp_";
@@ -756,7 +756,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             grid_Trace.Height = scrrenHeight - 300;
             grid_Record.Height = scrrenHeight - 300;
 
-            this.Load_Parameter();
+            this.Load_WaveGroups();
 
             this.InitWave(this.wave_1);
             this.InitWave(this.wave_2);
