@@ -82,7 +82,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 			set { userDocument = value; }
 		}
 
-		public Object Lable_IniPwr
+		public Label Lable_IniPwr
 		{
 			get { return label_iniPwr; }
 			set { label_iniPwr = (Label)value; }

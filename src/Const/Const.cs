@@ -296,6 +296,15 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Const
 
         }
 
+        /// <summary>
+        /// 发送帧的功能码
+        /// </summary>
+        public enum SEND_TYPE : byte
+        {
+            WRITE = PRO.PRESET_SINGLE_REGISTER,
+            WRITE_MUTIL = PRO.PRESET_DISCRETE_HOLDING_REGISTERS
+        }
+
         public class TRANS_MODE
         {
             public const string TDX = "TDX";

@@ -1652,6 +1652,14 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
         * @param fileType 文件类型 //0 文件夹 1 文件（字符流） 2 文件（字节流）
         * @return
         */
+        /// <summary>
+        /// isFileExist的文件种类
+        /// </summary>
+        public class FILE_TYPE
+        {
+            public const int DATA = 2;
+        }
+
         public static bool isFileExist(String filePath, int fileType)
         {
 

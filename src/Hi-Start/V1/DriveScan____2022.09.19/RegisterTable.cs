@@ -348,7 +348,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.numTableNo.Name = "numTableNo";
             this.numTableNo.Patten = "\\d|\\d+\\.\\d+";
             this.numTableNo.ShowToolTip = true;
-            this.numTableNo.ValueType = Resources.traceVolt;
+            this.numTableNo.ValueType = Properties.Resources.traceVolt;
             // 
             // label1
             // 

@@ -39,12 +39,12 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         /// <param name="_name"></param>
         /// <param name="_comment"></param>
         /// <param name="_isUpdate"></param>
-        public GroupEdition(string _dataBaseConnecteString, string _groupNo, string _name, string _comment, bool _isUpdate) :
+        public GroupEdition(string _dataBaseConnecteString, string _groupNo, string _name, string _comment, bool isCanEdit) :
             this()
         {
             DataBaseConnecteString = _dataBaseConnecteString;
             currentGroupNo = _groupNo;
-            isUpdate = _isUpdate;
+            isUpdate = isCanEdit;
             currentName = _name;
             currentComment = _comment;
         }

@@ -1,0 +1,7 @@
+namespace Zalvalix.MelveTec.Software.DriveScan.Database
+{
+    // SKELETON
+    public class HiConnection
+    {
+    }
+}

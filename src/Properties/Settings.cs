@@ -1,0 +1,43 @@
+using System.Configuration;
+
+namespace Zalvalix.MelveTec.Software.DriveScan.Properties
+{
+    /// <summary>
+    /// User settings, kept in DriveScan.exe.config (userSettings) and editable there.
+    /// language: "en" or "zh-CHS"; version: 1 user edition, 2 debug edition;
+    /// testmsg: prefix of the offline data files of the debug edition.
+    /// </summary>
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("en")]
+        public string language
+        {
+            get { return (string)this["language"]; }
+            set { this["language"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("1")]
+        public int version
+        {
+            get { return (int)this["version"]; }
+            set { this["version"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string testmsg
+        {
+            get { return (string)this["testmsg"]; }
+            set { this["testmsg"] = value; }
+        }
+    }
+}

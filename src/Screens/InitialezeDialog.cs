@@ -1,0 +1,7 @@
+namespace Zalvalix.MelveTec.Software.DriveScan
+{
+    // SKELETON
+    public class InitialezeDialog : BaseForm
+    {
+    }
+}

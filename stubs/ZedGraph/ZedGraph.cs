@@ -1,0 +1,2 @@
+// SKELETON, to be replaced by the ZedGraph stand-in
+namespace ZedGraph { public class ZedGraphControl : System.Windows.Forms.UserControl {} public class GraphPane{} public class MasterPane{} public class CurveList{} public class CurveItem{} public class LineItem{} public class PointPairList{} public class PointPair{} public class FontSpec{} public class Fill{} public class Symbol{} public enum SymbolType{None} public class Scale{} public class XAxis{} public class YAxis{} public class Y2Axis{} public class Location{} }
