@@ -1,7 +1,14 @@
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
-    public class ExtendParameterMaster : BaseForm
+    /// <summary>
+    /// Extended parameter editing dialog
+    /// </summary>
+    public class ExtendParameterMaster : DialogBaseForm
     {
+        public ExtendParameterMaster(string strDatabase)
+        {
+            Name = Text = "ExtendParameterMaster";
+            DataBaseConnecteString = strDatabase;
+        }
     }
 }

@@ -1,7 +1,15 @@
+using System.Windows.Forms;
+
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
-    public class FormLoad : System.Windows.Forms.Form
+    /// <summary>
+    /// Loading form of the start (MyApplicationContext)
+    /// </summary>
+    public class FormLoad : Form
     {
+        public FormLoad()
+        {
+            Name = "FormLoad";
+        }
     }
 }

@@ -1,7 +1,13 @@
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
+    /// <summary>
+    /// Image edit screen
+    /// </summary>
     public class ImageEditForm : BaseForm
     {
+        public ImageEditForm()
+        {
+            Name = Text = "ImageEditForm";
+        }
     }
 }

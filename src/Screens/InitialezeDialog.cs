@@ -1,7 +1,14 @@
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
-    public class InitialezeDialog : BaseForm
+    /// <summary>
+    /// Initialization dialog
+    /// </summary>
+    public class InitialezeDialog : DialogBaseForm
     {
+        public InitialezeDialog(string strDatabase)
+        {
+            Name = Text = "InitialezeDialog";
+            DataBaseConnecteString = strDatabase;
+        }
     }
 }

@@ -1,7 +1,14 @@
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
-    public class ParGroupMaster : BaseForm
+    /// <summary>
+    /// Parameter group master dialog
+    /// </summary>
+    public class ParGroupMaster : DialogBaseForm
     {
+        public ParGroupMaster(string strDatabase)
+        {
+            Name = Text = "ParGroupMaster";
+            DataBaseConnecteString = strDatabase;
+        }
     }
 }

@@ -1,7 +1,13 @@
 namespace Zalvalix.MelveTec.Software.DriveScan
 {
-    // SKELETON
-    public class TraceConfig : BaseForm
+    /// <summary>
+    /// Trace settings dialog
+    /// </summary>
+    public class TraceConfig : DialogBaseForm
     {
+        public TraceConfig()
+        {
+            Name = Text = "TraceConfig";
+        }
     }
 }
