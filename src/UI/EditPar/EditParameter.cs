@@ -903,7 +903,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 if (GridGroup.Rows.Count > 0)
                 {
                     var _strGroupNo = GridGroup.Rows[0].Cells[2].Value.ToString();
-                    GetResourcePar(" where GroupNo = '" + _strGroupNo + "' and readonly = false");
+                    GetResourcePar(" where a.GroupNo = '" + _strGroupNo + "' and readonly = false");
                 }
                 else
                 {
