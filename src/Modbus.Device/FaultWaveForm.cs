@@ -9,6 +9,7 @@ using System.IO;
 using System.Threading;
 using ZedGraph;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 
 

@@ -490,14 +490,14 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                         //控件数值
                                         s_MethodInvoker = delegate
                                         {
-                                            num_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                            num_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             if (current_val > double.Parse(num_min_value.Text))
                                             {
-                                                num_min_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                                num_min_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
                                             if (current_val < double.Parse(num_max_value.Text))
                                             {
-                                                num_max_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                                num_max_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
                                         };
                                     }
@@ -656,14 +656,14 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                         //控件数值
                                         s_MethodInvoker = delegate
                                         {
-                                            num_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                            num_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             if (current_val > double.Parse(num_min_value.Text))
                                             {
-                                                num_min_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                                num_min_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
                                             if (current_val < double.Parse(num_max_value.Text))
                                             {
-                                                num_max_value.Text = CommonUtils.FormartValue(scale, current_val.ToString());
+                                                num_max_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
                                         };
                                     }
@@ -756,6 +756,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             grid_Trace.Height = scrrenHeight - 300;
             grid_Record.Height = scrrenHeight - 300;
 
+            this.Load_Parameter();
             this.Load_WaveGroups();
 
             this.InitWave(this.wave_1);
