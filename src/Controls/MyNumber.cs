@@ -20,6 +20,19 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
 
         public MyComboBox Combo { get; set; }
 
+        /// <summary>
+        /// The number shown (0 when the text is not a number)
+        /// </summary>
+        public double Value
+        {
+            get
+            {
+                double number;
+                return double.TryParse(Text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? number : 0;
+            }
+            set { Text = value.ToString(CultureInfo.InvariantCulture); }
+        }
+
         public MyNumber()
         {
         }
