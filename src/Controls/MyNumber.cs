@@ -18,6 +18,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
 
         public bool IsAllowDecimal { get; set; }
 
+        public int AllowDecimalNum { get; set; }
+
         public MyComboBox Combo { get; set; }
 
         public MyNumber()

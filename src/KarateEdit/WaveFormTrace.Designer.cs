@@ -1378,6 +1378,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan {
             this.wave1.ScrollMinX = 0D;
             this.wave1.ScrollMinY = 0D;
             this.wave1.ScrollMinY2 = 0D;
+            this.wave1.ContextMenuStrip = this.contextMenuStrip1;
             // 
             // wave2
             // 
@@ -1426,6 +1427,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan {
             // 
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             resources.ApplyResources(this.toolStripMenuItem1, "toolStripMenuItem1");
+            this.toolStripMenuItem1.Click += new System.EventHandler(this.myButton7_Click);
             // 
             // btnConnect
             // 
@@ -1479,6 +1481,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan {
             // printDocument1
             // 
             this.printDocument1.DocumentName = "testRecordDoc";
+            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
             // 
             // backgroundWorkerOnlineMonitor
             // 
@@ -1547,5 +1550,154 @@ namespace Zalvalix.MelveTec.Software.DriveScan {
         }
 
         #endregion
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel panel5;
+        private System.Windows.Forms.Panel pnlMain;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Label label8;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyNumber numDelay;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label6;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyComboBox cmbEvent;
+        private System.Windows.Forms.Label label7;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyComboBox cmbEDGE;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyComboBox cmbChannel;
+        private System.Windows.Forms.Panel panel_message;
+        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.Label label_ch8;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label29;
+        private System.Windows.Forms.Label label_ch1;
+        private System.Windows.Forms.Label label_ch7;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label label27;
+        private System.Windows.Forms.Label label_ch2;
+        private System.Windows.Forms.Label label_ch6;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label label25;
+        private System.Windows.Forms.Label label_ch3;
+        private System.Windows.Forms.Label label_ch5;
+        private System.Windows.Forms.Label label21;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label label_ch4;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.Panel pnlSelection;
+        private System.Windows.Forms.RadioButton rbtn4;
+        private System.Windows.Forms.RadioButton rbtn3;
+        private System.Windows.Forms.RadioButton rbtn2;
+        private System.Windows.Forms.RadioButton rbtn1;
+        private System.Windows.Forms.Panel pml_channel_parent;
+        private System.Windows.Forms.Panel pml_channel;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.NumericUpDown numChannelCount;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnSubmit;
+        private System.Windows.Forms.Label label1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyNumber numSample;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyComboBox cmbMode;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btn_S_Down;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btn_S_Up;
+        private System.Windows.Forms.Label lblSECUnit;
+        private System.Windows.Forms.CheckBox chk_1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btn_SEC_Down;
+        private System.Windows.Forms.Label label2;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyNumber numSEC;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btn_SEC_Up;
+        private System.Windows.Forms.Panel pnl_Grid_1;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyDataGrid grid_pra_write;
+        private System.Windows.Forms.DataGridViewTextBoxColumn GridPar;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ParBack;
+        private System.Windows.Forms.DataGridViewTextBoxColumn GridName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn GridValue;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn unit_no;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colReadOnly;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Type;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ParNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn GroupNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Min;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Max;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Scale_1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn14;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn15;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnSend_freg;
+        private System.Windows.Forms.Panel panel6;
+        private System.Windows.Forms.GroupBox grp_FileInfo;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnForward;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnBack;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnOpenFile;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyTextBox txtSaveFile;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.Button btn_replayer;
+        private System.Windows.Forms.Panel pnl_scale;
+        private System.Windows.Forms.Panel pnl_scroll;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnStop;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnPlayer;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnPause;
+        private System.Windows.Forms.RadioButton rbt_trace_onOff;
+        private System.Windows.Forms.RadioButton rbt_trace_off;
+        private System.Windows.Forms.RadioButton rbt_trace_on;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyDataGrid ParGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn8;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn10;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn11;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn12;
+        private System.Windows.Forms.DataGridViewTextBoxColumn MODE;
+        private System.Windows.Forms.Panel panel2;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btn_EditPar;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyDataGrid grid1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colPar;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTrace;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_value;
+        private System.Windows.Forms.DataGridViewTextBoxColumn GridColor;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_Font;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col_GroupNo;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column8;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column10;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Column11;
+        private System.Windows.Forms.Panel panel3;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnDown_1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnUp_1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyNumber num_1;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnEdit1;
+        private ZedGraph.ZedGraphControl wave1;
+        private ZedGraph.ZedGraphControl wave2;
+        private ZedGraph.ZedGraphControl wave3;
+        private ZedGraph.ZedGraphControl wave4;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.Button btnConnect;
+        private System.Windows.Forms.Panel pnlTollBar;
+        private Zalvalix.MelveTec.Software.DriveScan.Controls.MyButton btnShowLabel;
+        private System.Windows.Forms.Timer timer_monitor;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.Timer timer_Request;
+        private System.Windows.Forms.PrintDialog printDialog1;
+        private System.Drawing.Printing.PrintDocument printDocument1;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerOnlineMonitor;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerOffline;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
+        private System.Windows.Forms.PageSetupDialog pageSetupDialog1;
     }
 }

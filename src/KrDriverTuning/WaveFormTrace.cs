@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using ZedGraph;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
 using System.Threading;
 using System.Linq;
 

@@ -15,6 +15,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 using Zalvalix.MelveTec.Software.DriveScan;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 
 using ICSharpCode.SharpZipLib.BZip2;

@@ -1,6 +1,7 @@
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

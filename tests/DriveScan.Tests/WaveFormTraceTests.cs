@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZedGraph;
+using Zalvalix.MelveTec.Software.DriveScan;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
+
+namespace DriveScan.Tests
+{
+    public class WaveFormTraceTests
+    {
+        const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Call(WaveFormTrace f, string name, params object[] args)
+        {
+            foreach (MethodInfo m in typeof(WaveFormTrace).GetMethods(Own))
+                if (m.Name == name && m.GetParameters().Length == args.Length)
+                    return m.Invoke(f, args);
+            throw new MissingMethodException(name);
+        }
+
+        static DataGridView Grid(WaveFormTrace f, string name)
+        {
+            return (DataGridView)typeof(WaveFormTrace).GetField(name, Own).GetValue(f);
+        }
+
+        // ParseOffFile(file, ref channels) as GetOffFile calls it after btnOpen
+        static bool Parse(WaveFormTrace f, string text, out List<string[]>[] channels)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, text);
+            object[] args = { file, new List<string[]>[12] };
+            bool ok = (bool)Call(f, "ParseOffFile", args);
+            channels = (List<string[]>[])args[1];
+            return ok;
+        }
+
+        const string Channel = "ChName=CHN_{0},ChPar=9901,ChGroupNo=49,ChCOLOR=#FF0000,ChFONT=#000000,ChLOAD=1,ChTYPE=0,ChSCALE=0,TABLENO=72,DIV=1,OFFSET=0\n";
+
+        [Fact]
+        public void OfflineFileOfTwoChannelsIsReadBackSampleBySample()
+        {
+            string cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetTempFileName();
+            var conn = new HiConnection().GetConnection(cs);
+            conn.Open();
+            foreach (string sql in new[] { "CREATE TABLE TableDetail (table_no INTEGER, item_no INTEGER, name TEXT, name_cn TEXT)",
+                "INSERT INTO TableDetail VALUES (72, 1, 'Run', 'Run')" })
+            {
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
+            conn.Close();
+            using (MmainForm main = new MmainForm())
+            using (WaveFormTrace f = new WaveFormTrace(cs))
+            {
+                IntPtr handle = f.Handle;
+                typeof(BaseForm).GetField("mainForm", Own).SetValue(f, main);
+                Grid(f, "grid1").Rows.Add(8);
+                List<string[]>[] ch;
+                Assert.True(Parse(f, string.Format(Channel, 0) + string.Format(Channel, 1)
+                    + "CHN_1=100=50=1,2,3;CHN_2=100=50=-4,5,6\nPar1=7;Par2= \nCHN_1=100=50=8,9,10;CHN_2=100=50=11,12,13\n", out ch));
+                Assert.Equal(6, ch[0].Count);
+                Assert.Equal(new[] { "100", "50", "10" }, ch[0][5]);
+                Assert.Equal("-4", ch[1][0][2]);
+                Assert.Equal("13", ch[1][5][2]);
+                Assert.Empty(ch[2]);
+                Assert.Equal(3, ch[8].Count);
+                Assert.Equal("7", ch[8][2][2]);
+                Assert.Equal("[1] Run", Grid(f, "grid1")[1, 1].Value);
+                Assert.Equal(Color.Red.ToArgb(), Grid(f, "grid1")[3, 1].Style.BackColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void OfflineFileWithShortChannelLineIsRefused()
+        {
+            using (WaveFormTrace f = new WaveFormTrace())
+            {
+                List<string[]>[] ch;
+                Assert.False(Parse(f, "ChName=CHN_0,ChPar=9901,ChCOLOR=#FF0000\n", out ch));
+            }
+        }
+
+        [Fact]
+        public void ValuesAreScaledToGridDivisions()
+        {
+            using (WaveFormTrace f = new WaveFormTrace())
+            {
+                DataGridView par = Grid(f, "ParGrid");
+                par.Rows.Add();
+                par[8, 0].Value = "1";
+                par[9, 0].Value = "0";
+                par[13, 0].Value = "2";
+                Assert.Equal(-1.0, (double)Call(f, "GetParValue", "65526", 0));
+                Assert.Equal(1.0, (double)Call(f, "ZoomYScale", 4000.0, 2.0));
+                PointPairList points = new PointPairList();
+                points.Add(0, 3);
+                Call(f, "ChangeYScale", points, 2.0, 4.0);
+                Assert.Equal(1.5, points[0].Y);
+            }
+        }
+    }
+}
