@@ -9,9 +9,10 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 bin=tests/DriveScan.Tests/bin/Debug/net48
 log=$(mktemp)
-# the runner runs from the test folder, so that the program's files (Messages\, DriveScan.ini) stand beside it
-cp "$(dirname "$runner")"/* "$bin"/
-(cd "$bin" && MONO_IOMAP=all xvfb-run -a mono xunit.console.exe DriveScan.Tests.dll -noshadow) 2>&1 | tee "$log"
+# the runner runs from the test folder, so that the program's files (Messages\, DriveScan.ini) stand beside it;
+# one test at a time: libgdiplus does not measure text on several threads at once
+cp "$(dirname "$runner")"/xunit.* "$bin"/
+(cd "$bin" && MONO_IOMAP=all xvfb-run -a mono xunit.console.exe DriveScan.Tests.dll -noshadow -parallel none) 2>&1 | tee "$log"
 totals=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$log" | tail -1)
 rm -f "$log"
 total=$(echo "$totals" | sed -E 's/.*Total: ([0-9]+).*/\1/')

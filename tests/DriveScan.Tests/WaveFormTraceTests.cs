@@ -47,13 +47,8 @@ namespace DriveScan.Tests
             string cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetTempFileName();
             var conn = new HiConnection().GetConnection(cs);
             conn.Open();
-            foreach (string sql in new[] { "CREATE TABLE TableDetail (table_no INTEGER, item_no INTEGER, name TEXT, name_cn TEXT)",
-                "INSERT INTO TableDetail VALUES (72, 1, 'Run', 'Run')" })
-            {
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
-            }
+            new HIOleDBAdapter(conn).UpdateSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveScan.sql"))
+                + "INSERT INTO TableDetail (table_no, item_no, name, name_cn) VALUES (72, 1, 'Run', 'Run');", null);
             conn.Close();
             using (MmainForm main = new MmainForm())
             using (WaveFormTrace f = new WaveFormTrace(cs))
