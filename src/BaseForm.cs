@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -11,6 +12,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
     {
         private Dictionary<string, Form> ownInstancedForms = new Dictionary<string, Form>();
         private Dictionary<string, BaseForm> ownDialogForms = new Dictionary<string, BaseForm>();
+        private bool loaded;
+        private bool activatedBeforeLoad;
 
         /// <summary>
         /// Values received per station and address
@@ -72,6 +75,30 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         /// </summary>
         protected virtual void EditingControl_KeyPress(object sender, KeyPressEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Mono activates an MDI child while making its window, before Load; the screens expect
+        /// Activated after Load (as .NET raises them), so an early activation is raised after Load
+        /// </summary>
+        protected override void OnActivated(EventArgs e)
+        {
+            if (!loaded)
+            {
+                activatedBeforeLoad = true;
+                return;
+            }
+            base.OnActivated(e);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            loaded = true;
+            if (activatedBeforeLoad && !IsDisposed)
+            {
+                base.OnActivated(e);
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -7,24 +7,9 @@ using Zalvalix.MelveTec.Software.DriveScan.Utils;
 
 namespace DriveScan.Tests
 {
-    public class DatabaseTests : IDisposable
+    public class DatabaseTests
     {
-        private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
-        private readonly string cs;
-
-        public DatabaseTests()
-        {
-            cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
-            var conn = new HiConnection().GetConnection(cs);
-            conn.Open();
-            new HIOleDBAdapter(conn).UpdateSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveScan.sql")), null);
-            conn.Close();
-        }
-
-        public void Dispose()
-        {
-            File.Delete(file);
-        }
+        private readonly string cs = TestDatabase.Create();
 
         private static readonly string[] DetailFields = { "seq", "table_no", "item_no", "extends", "name", "name_cn", "rmk" };
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
 using Zalvalix.MelveTec.Software.DriveScan;
-using Zalvalix.MelveTec.Software.DriveScan.Database;
 
 namespace DriveScan.Tests
 {
@@ -44,12 +43,7 @@ namespace DriveScan.Tests
         [Fact]
         public void OfflineFileOfTwoChannelsIsReadBackSampleBySample()
         {
-            string cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetTempFileName();
-            var conn = new HiConnection().GetConnection(cs);
-            conn.Open();
-            new HIOleDBAdapter(conn).UpdateSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveScan.sql"))
-                + "INSERT INTO TableDetail (table_no, item_no, name, name_cn) VALUES (72, 1, 'Run', 'Run');", null);
-            conn.Close();
+            string cs = TestDatabase.Create("INSERT INTO TableDetail (table_no, item_no, name, name_cn) VALUES (72, 1, 'Run', 'Run');");
             using (MmainForm main = new MmainForm())
             using (WaveFormTrace f = new WaveFormTrace(cs))
             {
