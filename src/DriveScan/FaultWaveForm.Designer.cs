@@ -92,12 +92,13 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 {
                     DataGridViewColumn column = i == 0 ? (DataGridViewColumn)new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
                     column.HeaderText = i < headers.Length ? headers[i] : "";
-                    column.Width = i == 0 ? 30 : i == 3 ? 230 : 80;
+                    column.Width = i == 0 ? 30 : i == 3 ? 190 : i == 4 ? 120 : 80;
                     column.ReadOnly = i != 1;
                     column.Visible = i < 6 && i != 2;
                     grid.Columns.Add(column);
                 }
                 grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_Record_CellValidating);
+                grid.RowTemplate.Height = 21;
             }
 
             this.pnl_Scale = Put(new Panel(), this.tabPage2, "pnl_Scale", "", 5, 0, 364, 30);
