@@ -12,7 +12,7 @@ log=$(mktemp)
 # the runner runs from the test folder, so that the program's files (Messages\, DriveScan.ini) stand beside it;
 # one test at a time: libgdiplus does not measure text on several threads at once
 cp "$(dirname "$runner")"/xunit.* "$bin"/
-(cd "$bin" && MONO_IOMAP=all xvfb-run -a mono xunit.console.exe DriveScan.Tests.dll -noshadow -parallel none) 2>&1 | tee "$log"
+(cd "$bin" && MONO_IOMAP=all timeout 900 xvfb-run -a mono xunit.console.exe DriveScan.Tests.dll -noshadow -parallel none) 2>&1 | tee "$log"
 totals=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$log" | tail -1)
 rm -f "$log"
 total=$(echo "$totals" | sed -E 's/.*Total: ([0-9]+).*/\1/')
