@@ -300,6 +300,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     {
                         j = i - MaxChannelCount;
                         _dataGrid = ParGrid;
+                        if (GetCellText(_dataGrid[7, j].Value).Length == 0) break;
                         double max = double.Parse(_dataGrid[7, j].Value.ToString());
                         double min = double.Parse(_dataGrid[11, j].Value.ToString());
                         if (Math.Abs(max) >= Math.Abs(min))

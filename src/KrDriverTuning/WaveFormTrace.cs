@@ -135,7 +135,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             image = new System.Drawing.Bitmap(formSize.Width, formSize.Height, g); //创建位图对象
             //创建Graphics图像对象
             memoryGraphics = Graphics.FromImage(image);
-            memoryGraphics.CopyFromScreen(this.Location.X, this.Location.Y, 0, 0, formSize); //截屏
+            memoryGraphics.CopyFromScreen(this.Parent.PointToScreen(this.Location), Point.Empty, formSize); //截屏
             PageSettings pagesettings = new PageSettings();
             if (pageSetupDialog1.ShowDialog() == DialogResult.OK)
             {

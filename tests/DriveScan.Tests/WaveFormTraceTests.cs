@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -41,8 +42,7 @@ namespace DriveScan.Tests
 
         const string Channel = "ChName=CHN_{0},ChPar=9901,ChGroupNo=49,ChCOLOR=#FF0000,ChFONT=#000000,ChLOAD=1,ChTYPE=0,ChSCALE=0,TABLENO=72,DIV=1,OFFSET=0\n";
 
-        [Fact]
-        public void OfflineFileOfTwoChannelsIsReadBackSampleBySample()
+        static WaveFormTrace Open(MmainForm main)
         {
             string cs = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetTempFileName();
             var conn = new HiConnection().GetConnection(cs);
@@ -50,12 +50,19 @@ namespace DriveScan.Tests
             new HIOleDBAdapter(conn).UpdateSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveScan.sql"))
                 + "INSERT INTO TableDetail (table_no, item_no, name, name_cn) VALUES (72, 1, 'Run', 'Run');", null);
             conn.Close();
+            WaveFormTrace f = new WaveFormTrace(cs);
+            IntPtr handle = f.Handle;
+            typeof(BaseForm).GetField("mainForm", Own).SetValue(f, main);
+            Grid(f, "grid1").Rows.Add(8);
+            return f;
+        }
+
+        [Fact]
+        public void OfflineFileOfTwoChannelsIsReadBackSampleBySample()
+        {
             using (MmainForm main = new MmainForm())
-            using (WaveFormTrace f = new WaveFormTrace(cs))
+            using (WaveFormTrace f = Open(main))
             {
-                IntPtr handle = f.Handle;
-                typeof(BaseForm).GetField("mainForm", Own).SetValue(f, main);
-                Grid(f, "grid1").Rows.Add(8);
                 List<string[]>[] ch;
                 Assert.True(Parse(f, string.Format(Channel, 0) + string.Format(Channel, 1)
                     + "CHN_1=100=50=1,2,3;CHN_2=100=50=-4,5,6\nPar1=7;Par2= \nCHN_1=100=50=8,9,10;CHN_2=100=50=11,12,13\n", out ch));
@@ -68,6 +75,28 @@ namespace DriveScan.Tests
                 Assert.Equal("7", ch[8][2][2]);
                 Assert.Equal("[1] Run", Grid(f, "grid1")[1, 1].Value);
                 Assert.Equal(Color.Red.ToArgb(), Grid(f, "grid1")[3, 1].Style.BackColor.ToArgb());
+            }
+        }
+
+        // a recording made with fewer than 4 common parameters plays back (their empty rows are not drawn)
+        [Fact]
+        public void PlaybackDrawsTheChannelsAndTheCommonParametersThatAreSet()
+        {
+            using (MmainForm main = new MmainForm())
+            using (WaveFormTrace f = Open(main))
+            {
+                Grid(f, "ParGrid").Rows.Add(4);
+                List<string[]>[] ch;
+                Assert.True(Parse(f, string.Concat(Enumerable.Range(0, 8).Select(i => string.Format(Channel, i)))
+                    + "CommonPAR=2.0,NAME=Speed,VALUE=,COLOR=Lime,PARNO=5200,GROUPNO=2,SHOW=1,MAX=6000,SCALE=0,TYPE=0,TABLENO=,MIN=-6000,UNIT=rpm,MODE=2\n"
+                    + "CommonPAR=,NAME=,VALUE=,COLOR=,PARNO=,GROUPNO=,SHOW=,MAX=,SCALE=,TYPE=,TABLENO=,MIN=,UNIT=,MODE=\n"
+                    + string.Join(";", Enumerable.Range(1, 8).Select(i => "CHN_" + i + "=100=50=1,2,3")) + "\nPar1=7;Par2= \n", out ch));
+                typeof(WaveFormTrace).GetField("LOffDataList", Own).SetValue(f, ch);
+                typeof(WaveFormTrace).GetField("iEndNo", Own).SetValue(f, 3);
+                ((Control)typeof(WaveFormTrace).GetField("num_1", Own).GetValue(f)).Text = "1";
+                Call(f, "OneRefreshWaveData");
+                ZedGraphControl wave = (ZedGraphControl)typeof(WaveFormTrace).GetField("wave1", Own).GetValue(f);
+                Assert.Equal(9, wave.GraphPane.CurveList.Count);
             }
         }
 

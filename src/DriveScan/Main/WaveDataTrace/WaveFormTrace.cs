@@ -763,6 +763,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 {
                     j = curveIndex - MaxChannelCount;
                     gridName = ParGrid;
+                    if (GetCellText(gridName[7, j].Value).Length == 0) break;
                     Double myMax = double.Parse(gridName[7, j].Value.ToString());
                     Double myMin = double.Parse(gridName[11, j].Value.ToString());
                     if (Math.Abs(myMax) >= Math.Abs(myMin))
