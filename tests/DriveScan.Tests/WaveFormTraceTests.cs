@@ -100,6 +100,26 @@ namespace DriveScan.Tests
             }
         }
 
+        // the write grid's first row, filled while its cell is being edited (Mono edits the current cell at once), keeps its Par
+        [Fact]
+        public void WriteParameterRowsFilledOnOpenKeepTheirParWhenTheCurrentCellMoves()
+        {
+            using (MmainForm main = new MmainForm())
+            using (WaveFormTrace f = Open(main))
+            {
+                f.Show();
+                object[] args = { null };
+                Call(f, "CreateEmptyParameterDatatable", args);
+                System.Data.DataTable dt = (System.Data.DataTable)args[0];
+                dt.Rows.Add("1.0");
+                dt.Rows.Add("1.1");
+                DataGridView grid = Grid(f, "grid_pra_write");
+                Call(f, "SetData", dt, grid);
+                grid.CurrentCell = grid[3, 1];
+                Assert.Equal("1.0", grid[0, 0].Value);
+            }
+        }
+
         [Fact]
         public void OfflineFileWithShortChannelLineIsRefused()
         {

@@ -54,6 +54,13 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             CellLeave += new DataGridViewCellEventHandler(MyDataGrid_CellLeave);
         }
 
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            base.OnCellValueChanged(e);
+            if (IsCurrentCellInEditMode && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+                RefreshEdit();
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Enter)
