@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
@@ -59,6 +60,39 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             base.OnCellValueChanged(e);
             if (IsCurrentCellInEditMode && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
                 RefreshEdit();
+            // Mono keeps what an edited combo cell shows (its text or list row) instead of its ValueMember value
+            DataGridViewComboBoxCell combo = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+            DataTable items = combo == null ? null : combo.DataSource as DataTable;
+            if (items == null || combo.Value == null || string.IsNullOrEmpty(combo.ValueMember))
+                return;
+            DataRowView chosen = combo.Value as DataRowView;
+            string text = Convert.ToString(combo.Value);
+            object value = chosen != null ? chosen[combo.ValueMember] : null;
+            foreach (DataRow item in items.Rows)
+            {
+                if (Convert.ToString(item[combo.ValueMember]) == text)
+                    return;
+                if (value == null && Convert.ToString(item[combo.DisplayMember]) == text)
+                    value = item[combo.ValueMember];
+            }
+            if (value != null)
+                combo.Value = value;
+        }
+
+        // Mono's DataGridViewCellCollection inserts a cell set by index instead of replacing the one there:
+        // the replaced cell that now follows it is taken out, so each column keeps one cell
+        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        {
+            base.OnRowsAdded(e);
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
+            {
+                DataGridViewRow row = Rows[i];
+                row.Cells.CollectionChanged += delegate(object sender, CollectionChangeEventArgs change)
+                {
+                    if (change.Action == CollectionChangeAction.Add && row.Cells.Count > ColumnCount)
+                        row.Cells.RemoveAt(((DataGridViewCell)change.Element).ColumnIndex + 1);
+                };
+            }
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
