@@ -290,7 +290,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.grid.RowTemplate.DefaultCellStyle.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(129)));
             this.grid.RowTemplate.DefaultCellStyle.SelectionBackColor = Color.Wheat;
             this.grid.RowTemplate.DefaultCellStyle.SelectionForeColor = Color.Black;
-            this.grid.RowTemplate.Height = 18;
+            this.grid.RowTemplate.Height = 20;
             // 
             // Column1
             // 
