@@ -26,6 +26,21 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         protected DataGridViewTextBoxEditingControl EditingControl;
         protected DataGridViewTextBoxEditingControl editControl;
 
+        /// <summary>
+        /// Mono draws an MDI child shown again (Maximized while another child was) restored: maximize it anew
+        /// </summary>
+        public BaseForm()
+        {
+            Activated += (sender, e) =>
+            {
+                if (MdiParent != null && WindowState == FormWindowState.Maximized)
+                {
+                    WindowState = FormWindowState.Normal;
+                    WindowState = FormWindowState.Maximized;
+                }
+            };
+        }
+
         public string DataBaseConnecteString { get; set; }
 
         /// <summary>

@@ -11,6 +11,24 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Properties
     {
         private static Settings defaultInstance = (Settings)Synchronized(new Settings());
 
+        /// <summary>
+        /// Mono reads user settings only from user.config: the defaults come from DriveScan.exe.config as under .NET
+        /// </summary>
+        private Settings()
+        {
+            ClientSettingsSection section = ConfigurationManager.GetSection("userSettings/" + GetType().FullName) as ClientSettingsSection;
+            if (section != null)
+            {
+                foreach (SettingElement element in section.Settings)
+                {
+                    if (Properties[element.Name] != null)
+                    {
+                        Properties[element.Name].DefaultValue = element.Value.ValueXml.InnerText;
+                    }
+                }
+            }
+        }
+
         public static Settings Default
         {
             get { return defaultInstance; }

@@ -17,6 +17,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             Controls.Add(btnOK);
             AcceptButton = btnOK;
             ClientSize = new Size(300, 75);
+            AutoSize = true;
         }
     }
 }
