@@ -16,6 +16,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         public PortMonitor()
         {
             Name = Text = "PortMonitor";
+            ClientSize = new System.Drawing.Size(600, 300);
             btnStop.Click += btnStop_Click;
             Controls.Add(listBox);
             Controls.Add(btnStop);
