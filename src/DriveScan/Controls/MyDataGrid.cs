@@ -182,27 +182,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             }
         }
 
-        /// <summary>
-        /// Mono's row.Cells[i] = cell inserts the cell before the one there; .NET replaces it
-        /// </summary>
-        private void MyDataGrid_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
-        {
-            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
-            {
-                Rows[i].Cells.CollectionChanged -= Cells_CollectionChanged;
-                Rows[i].Cells.CollectionChanged += Cells_CollectionChanged;
-            }
-        }
-
-        private void Cells_CollectionChanged(object sender, CollectionChangeEventArgs e)
-        {
-            DataGridViewCellCollection cells = (DataGridViewCellCollection)sender;
-            if (e.Action == CollectionChangeAction.Add && cells.Count > ColumnCount)
-            {
-                cells.RemoveAt(cells.IndexOf((DataGridViewCell)e.Element) + 1);
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -230,7 +209,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             this.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
             this.RowTemplate.Height = 18;
             this.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.MyDataGrid_CellEndEdit);
-            this.RowsAdded += new DataGridViewRowsAddedEventHandler(this.MyDataGrid_RowsAdded);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
 
