@@ -261,7 +261,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             resources.ApplyResources(this.DetalValue, "DetalValue");
             this.DetalValue.MaxInputLength = 3;
             this.DetalValue.Name = "DetalValue";
-            this.DetalValue.ReadOnly = true;
             // 
             // DetalName
             // 

@@ -169,6 +169,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 this.gridDetail.Rows.Add();
                 
                 gridDetail.Rows[i].Cells[(int)DETAIL_INDEX.VALUE].Value = dtTableDetail.Rows[i]["item_no"].ToString();
+                gridDetail.Rows[i].Cells[(int)DETAIL_INDEX.VALUE].ReadOnly = true;
                 if (Zalvalix.MelveTec.Software.DriveScan.Properties.Settings.Default.language == "zh-CHS")
                 {
                     gridDetail.Rows[i].Cells[(int)DETAIL_INDEX.NAME].Value = dtTableDetail.Rows[i]["name_cn"].ToString();
