@@ -74,6 +74,26 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
         }
 
+        private bool loaded, activatedBeforeLoad;
+
+        /// <summary>
+        /// Mono raises an MDI child's Activated before its Load (.NET after it): hold it until the screen is loaded.
+        /// Mono also rebinds every grid (dropping its current cell and edit) when the form's BindingContext is first
+        /// made, which a grid's combo box editor does: make it before the grids are filled.
+        /// </summary>
+        protected override void OnActivated(System.EventArgs e)
+        {
+            if (loaded) base.OnActivated(e); else activatedBeforeLoad = true;
+        }
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            _ = BindingContext;
+            base.OnLoad(e);
+            loaded = true;
+            if (activatedBeforeLoad) base.OnActivated(e);
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             Form open;
