@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
@@ -27,6 +29,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         /// </summary>
         public MyDataGrid()
         {
+            RowTemplate = new Row();
             InitializeComponent();
             this.RowPostPaint += new DataGridViewRowPostPaintEventHandler(MyDataGrid_RowPostPaint);
             this.CellEnter += new DataGridViewCellEventHandler(MyDataGrid_CellEnter);
@@ -48,6 +51,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         public MyDataGrid(IContainer container)
         {
             container.Add(this);
+            RowTemplate = new Row();
             InitializeComponent();
             this.RowPostPaint += new DataGridViewRowPostPaintEventHandler(MyDataGrid_RowPostPaint);
             CellEnter += new DataGridViewCellEventHandler(MyDataGrid_CellEnter);
@@ -62,6 +66,90 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited and keeps it in edit mode
+        /// </summary>
+        public new bool EndEdit()
+        {
+            return EditMode == DataGridViewEditMode.EditOnEnter && IsCurrentCellInEditMode
+                ? CommitEdit(DataGridViewDataErrorContexts.Commit) : base.EndEdit();
+        }
+
+        /// <summary>
+        /// Mono's combo box cells neither show the name (DisplayMember) of their value nor keep the value (ValueMember)
+        /// of the chosen item, as .NET's do: show the name, select the value's item when edited, keep the chosen value
+        /// </summary>
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            DataRow row = ComboRow(e.ColumnIndex, e.RowIndex, e.Value);
+            if (row != null)
+            {
+                e.Value = row[((DataGridViewComboBoxCell)this[e.ColumnIndex, e.RowIndex]).DisplayMember];
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox combo = e.Control as ComboBox;
+            if (combo != null && combo.DataSource != null)
+            {
+                DataRow row = ComboRow(CurrentCell.ColumnIndex, CurrentCell.RowIndex, CurrentCell.Value);
+                combo.SelectedIndex = row == null ? -1 : row.Table.Rows.IndexOf(row);
+            }
+            base.OnEditingControlShowing(e);
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            ComboBox combo = EditingControl as ComboBox;
+            if (combo != null && combo.SelectedValue != null && IsCurrentCellInEditMode && CurrentCell.RowIndex == e.RowIndex
+                && CurrentCell.ColumnIndex == e.ColumnIndex && !combo.SelectedValue.Equals(CurrentCell.Value))
+            {
+                CurrentCell.Value = combo.SelectedValue;
+                return;
+            }
+            base.OnCellValueChanged(e);
+        }
+
+        /// <summary>
+        /// Row whose cells collection replaces a cell set by index (cells[i] = cell), which Mono's inserts
+        /// </summary>
+        private class Row : DataGridViewRow
+        {
+            protected override DataGridViewCellCollection CreateCellsInstance()
+            {
+                return new Cells(this);
+            }
+        }
+
+        private class Cells : DataGridViewCellCollection
+        {
+            private readonly DataGridViewRow row;
+
+            public Cells(DataGridViewRow row) : base(row)
+            {
+                this.row = row;
+            }
+
+            public override void Insert(int index, DataGridViewCell dataGridViewCell)
+            {
+                if (row.DataGridView != null && Count >= row.DataGridView.ColumnCount)
+                {
+                    RemoveAt(index);
+                }
+                base.Insert(index, dataGridViewCell);
+            }
+        }
+
+        private DataRow ComboRow(int column, int row, object value)
+        {
+            DataGridViewComboBoxCell cell = row < 0 || column < 0 ? null : this[column, row] as DataGridViewComboBoxCell;
+            DataTable table = cell == null ? null : cell.DataSource as DataTable;
+            return table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => r[cell.ValueMember].ToString() == Convert.ToString(value));
         }
 
         ///<summary>
