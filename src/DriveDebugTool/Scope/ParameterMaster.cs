@@ -1415,7 +1415,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         CommonUtils.NumberConvertor(ref cellText, cellText6, cellText5);
                         dataRow["Max_v"] = cellText3;
                         dataRow["Min_v"] = cellText2;
-                        dataRow["Default_v"] = cellText;
+                        double scale = 1.0;
+                        CommonUtils.GetScale(cellText4, ref scale);
+                        dataRow["Default_v"] = double.Parse(cellText) * scale;
                     }
 
                     cellText8 = GetCellText(GridDetail[13, i].Value);
@@ -1865,7 +1867,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         private void btnUp_Click(object sender, EventArgs e)
         {
             GroupEdition groupEdition = new GroupEdition(DataBaseConnecteString, currentGroupNo,
-                GridGroup.CurrentRow.Cells[1].Value.ToString(), GridGroup.CurrentRow.Cells[3].Value.ToString(), isCanEdit: false);
+                GridGroup.CurrentRow?.Cells[1].Value.ToString(), GridGroup.CurrentRow?.Cells[3].Value.ToString(), isCanEdit: false);
             groupEdition.ShowDialog();
             RefreshGroupDataGrid();
         }
@@ -1877,8 +1879,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             num++;
             GroupEdition groupEdition = new GroupEdition(DataBaseConnecteString,
-                (int.Parse(currentGroupNo) + 1).ToString(), GridGroup.CurrentRow.Cells[1].Value.ToString(),
-                GridGroup.CurrentRow.Cells[3].Value.ToString(), isCanEdit: false);
+                (GridGroup.RowCount <= 0 ? 0 : int.Parse(currentGroupNo) + 1).ToString(), GridGroup.CurrentRow?.Cells[1].Value.ToString(),
+                GridGroup.CurrentRow?.Cells[3].Value.ToString(), isCanEdit: false);
             groupEdition.ShowDialog();
             RefreshGroupDataGrid();
         }
@@ -2289,7 +2291,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.GridGroup.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.GridGroup.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Wheat;
             this.GridGroup.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
-            this.GridGroup.RowTemplate.Height = 18;
+            this.GridGroup.RowTemplate.Height = 20;
             this.GridGroup.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridGroup.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.GridGroup_CellDoubleClick);
             this.GridGroup.SelectionChanged += new System.EventHandler(this.GridGroup_SelectionChanged);
