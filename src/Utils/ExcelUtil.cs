@@ -12,7 +12,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
     public class ExcelUtil
     {
         /// <summary>
-        /// The first sheet of the file as a table named tableName (columns holding only numbers typed double, others text), null when it can't be read
+        /// The first sheet of the file as a table named tableName (true/false columns typed bool, the others untyped so that the screens can write any value back), null when it can't be read
         /// </summary>
         /// <param name="hasTitle">the first row holds the column names</param>
         public DataTable OpenExcel(string fileName, bool hasTitle, string tableName)
@@ -26,8 +26,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
                 var first = hasTitle ? 2 : 1;
                 for (var c = 1; c <= cells.GetLength(1); c++)
                 {
-                    var numeric = Enumerable.Range(first, cells.GetLength(0) - first + 1).All(r => cells[r, c] == null || cells[r, c] is double);
-                    dt.Columns.Add(hasTitle ? Convert.ToString(cells[1, c]) : null, numeric ? typeof(double) : typeof(string));
+                    var values = Enumerable.Range(first, cells.GetLength(0) - first + 1).Select(r => cells[r, c]).Where(v => v != null).ToList();
+                    var flags = values.Count > 0 && values.All(v => v is bool);
+                    dt.Columns.Add(hasTitle ? Convert.ToString(cells[1, c]) : null, flags ? typeof(bool) : typeof(object));
                 }
                 for (var r = first; r <= cells.GetLength(0); r++)
                 {

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Office.Interop.Excel, written from the program's calls (only the members it uses).
 // Cells keep what is written; Workbook.SaveAs writes the used cells of the first sheet as tab-separated text,
-// Workbooks.Open reads such a file back (numbers as double). Formatting members only keep their values.
+// Workbooks.Open reads such a file back (numbers as double, TRUE/FALSE as bool). Formatting members only keep their values.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -43,9 +43,10 @@ namespace Microsoft.Office.Interop.Excel
                 var values = lines[r].Split('\t');
                 for (int c = 0; c < values.Length; c++)
                 {
-                    double number; // numbers are read as numbers, as Excel does
+                    double number; // numbers and TRUE/FALSE are read as numbers and booleans, as Excel does
+                    bool flag;
                     sheet.Cells[r + 1, c + 1] = double.TryParse(values[c], NumberStyles.Float, CultureInfo.InvariantCulture, out number)
-                        ? (object)number : values[c];
+                        ? (object)number : bool.TryParse(values[c], out flag) ? (object)flag : values[c];
                 }
             }
             var book = new Workbook();
