@@ -2334,7 +2334,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.GridGroup.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.GridGroup.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Wheat;
             this.GridGroup.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
-            this.GridGroup.RowTemplate.Height = 18;
+            this.GridGroup.RowTemplate.Height = 20;
             this.GridGroup.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridGroup.SelectionChanged += new System.EventHandler(this.GridGroup_SelectionChanged);
             // 
@@ -2563,7 +2563,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.GridDetail.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.GridDetail.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Wheat;
             this.GridDetail.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
-            this.GridDetail.RowTemplate.Height = 18;
+            this.GridDetail.RowTemplate.Height = 20;
             this.GridDetail.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.GridDetail_CellValidating);
             this.GridDetail.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.GridDetail_CellEndEdit);
             this.GridDetail.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.GridDetail_CellEnter);
