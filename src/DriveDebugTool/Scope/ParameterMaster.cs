@@ -2461,6 +2461,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.ReadOnly,
             this.Seq});
             this.GridDetail.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
+            this.GridDetail.ContextMenuStrip = this.contextMenuStrip_copyRow;
             this.GridDetail.Font = null;
             this.GridDetail.GridColor = System.Drawing.SystemColors.ControlDarkDark;
             this.GridDetail.Name = "GridDetail";
