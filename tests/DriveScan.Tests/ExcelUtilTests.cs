@@ -35,6 +35,8 @@ namespace DriveScan.Tests
                 for (int c = 0; c < dtparameter.Columns.Count; c++)
                     Assert.Equal(dtparameter.Rows[r][c].ToString(), back.Rows[r][c].ToString());
             Assert.Equal("Control mode", back.Select("Seq=9")[0]["ParName"]);
+            Assert.Equal(typeof(bool), back.Columns["istable"].DataType);
+            back.Rows[0]["Default_v"] = "";
         }
     }
 }

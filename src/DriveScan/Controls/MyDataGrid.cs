@@ -235,7 +235,18 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             {
                 components.Dispose();
             }
+            isDisposing = true;
             base.Dispose(disposing);
+        }
+
+        private bool isDisposing;
+
+        /// <summary>
+        /// Mono's grid clears its selection when disposed, which .NET's does not: no SelectionChanged then
+        /// </summary>
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            if (!isDisposing) base.OnSelectionChanged(e);
         }
 
         /// <summary>

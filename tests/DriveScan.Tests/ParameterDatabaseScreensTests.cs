@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Zalvalix.MelveTec.Software.DriveScan;
+using Zalvalix.MelveTec.Software.DriveScan.Controls;
+using Zalvalix.MelveTec.Software.DriveScan.Database;
+using Zalvalix.MelveTec.Software.DriveScan.Utils;
+
+namespace DriveScan.Tests
+{
+    public class ParameterDatabaseScreensTests
+    {
+        const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static string Database(string rows)
+        {
+            string cs = "Data Source=" + Path.GetTempFileName();
+            var conn = new HiConnection().GetConnection(cs);
+            conn.Open();
+            new HIOleDBAdapter(conn).UpdateSql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveScan.sql")) + rows, null);
+            conn.Close();
+            return cs;
+        }
+
+        static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Own).GetValue(form);
+        }
+
+        static void Call(object form, string name)
+        {
+            form.GetType().GetMethod(name, Own).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        static T Open<T>(MmainForm main, T form) where T : Form
+        {
+            form.MdiParent = main;
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void ParameterAddedInParameterMasterIsSavedWithItsDefaultScaledAndShownWhenReopened()
+        {
+            string cs = Database("INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (3, 'Motor', '', 0);");
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                ParameterMaster pm = Open(main, new ParameterMaster(cs));
+                Assert.Equal("P3", Get<DataGridView>(pm, "GridGroup")[0, 0].Value);
+                Call(pm, "btnDownD_Click");
+                DataGridView grid = Get<DataGridView>(pm, "GridDetail");
+                grid.CurrentCell = grid[1, 0];
+                grid[2, 0].Value = "Speed";
+                grid[6, 0].Value = "1";
+                grid[9, 0].Value = "2";
+                grid[11, 0].Value = "100";
+                grid[12, 0].Value = "12.5";
+                Call(pm, "btnSave_Click");
+            }
+            DataTable saved = new HIOleDBAdapter(new HiConnection().GetConnection(cs)).Select("select ParNo, Default_v from ResourceMaster", "", "");
+            Assert.Equal(5300L, saved.Rows[0]["ParNo"]);
+            Assert.Equal(125.0, saved.Rows[0]["Default_v"]);
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                Assert.Equal("Speed", Get<DataGridView>(Open(main, new ParameterMaster(cs)), "GridDetail")[2, 0].Value);
+            }
+        }
+
+        [Fact]
+        public void CodeTableItemInsertedInEditTableIsEditedSavedAndThenReadOnly()
+        {
+            string cs = Database("INSERT INTO TableMst (table_no, name, use_yn, rmk) VALUES (300, 'Baud', 'Y', '');");
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                EditTable et = Open(main, new EditTable(cs));
+                Call(et, "btnDetailInsertDown_Click");
+                DataGridView grid = Get<DataGridView>(et, "gridDetail");
+                Assert.True(grid.IsCurrentCellInEditMode);
+                grid.EditingControl.Text = "2";
+                grid.EndEdit();
+                grid[2, 0].Value = "38400";
+                Call(et, "btnDetailUpdate_Click");
+
+                Assert.Equal("38400", DBUtils.GetTableList(cs, "300").Select("item_no = 2")[0]["name"]);
+                Assert.True(grid[1, 0].ReadOnly);
+            }
+        }
+
+        [Fact]
+        public void GridCellSetByIndexIsReplacedAndComboCellShowsTheNameOfItsValue()
+        {
+            DataTable items = new DataTable();
+            items.Columns.Add("value");
+            items.Columns.Add("name");
+            items.Rows.Add("0", "x1");
+            items.Rows.Add("1", "x0.1");
+            MyDataGrid grid = new MyDataGrid();
+            grid.Columns.Add(new DataGridViewComboBoxColumn { DataSource = items, ValueMember = "value", DisplayMember = "name" });
+            grid.Columns.Add("a", "a");
+            grid.Columns.Add("b", "b");
+            grid.Rows.Add("1", "A", "B");
+
+            grid.Rows[0].Cells[1] = new DataGridViewButtonCell();
+
+            Assert.Equal(3, grid.Rows[0].Cells.Count);
+            Assert.Equal("B", grid[2, 0].Value);
+            Assert.Equal("x0.1", grid[0, 0].FormattedValue);
+        }
+
+        [Fact]
+        public void EndEditInEditOnEnterModeCommitsTheCellAndKeepsEditing()
+        {
+            using (Form form = new Form())
+            {
+                MyDataGrid grid = new MyDataGrid { EditMode = DataGridViewEditMode.EditOnEnter };
+                grid.Columns.Add("a", "a");
+                form.Controls.Add(grid);
+                form.Show();
+                grid.Rows.Add();
+                grid.CurrentCell = grid[0, 0];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "12";
+
+                Assert.True(grid.EndEdit());
+                Assert.Equal("12", grid[0, 0].Value);
+                Assert.True(grid.IsCurrentCellInEditMode);
+            }
+        }
+    }
+}
