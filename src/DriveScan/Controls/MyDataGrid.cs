@@ -95,7 +95,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
         {
             ComboBox combo = e.Control as ComboBox;
-            if (combo != null && combo.DataSource != null)
+            if (combo != null && combo.DataSource != null && !string.IsNullOrEmpty(combo.ValueMember))
             {
                 DataRow row = ComboRow(CurrentCell.ColumnIndex, CurrentCell.RowIndex, CurrentCell.Value);
                 combo.SelectedIndex = row == null ? -1 : row.Table.Rows.IndexOf(row);
@@ -106,7 +106,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
         {
             ComboBox combo = EditingControl as ComboBox;
-            if (combo != null && combo.SelectedValue != null && IsCurrentCellInEditMode && CurrentCell.RowIndex == e.RowIndex
+            if (combo != null && !string.IsNullOrEmpty(combo.ValueMember) && combo.SelectedValue != null && IsCurrentCellInEditMode && CurrentCell.RowIndex == e.RowIndex
                 && CurrentCell.ColumnIndex == e.ColumnIndex && !combo.SelectedValue.Equals(CurrentCell.Value))
             {
                 CurrentCell.Value = combo.SelectedValue;
@@ -148,7 +148,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         private DataRow ComboRow(int column, int row, object value)
         {
             DataGridViewComboBoxCell cell = row < 0 || column < 0 ? null : this[column, row] as DataGridViewComboBoxCell;
-            DataTable table = cell == null ? null : cell.DataSource as DataTable;
+            DataTable table = cell == null || string.IsNullOrEmpty(cell.ValueMember) ? null : cell.DataSource as DataTable;
             return table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => r[cell.ValueMember].ToString() == Convert.ToString(value));
         }
 
