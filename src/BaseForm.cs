@@ -108,6 +108,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         protected override void OnLoad(EventArgs e)
         {
+            // Mono rebinds every grid (dropping its current cell and edit) when the form's BindingContext is
+            // first made, which a grid's combo box editor does: make it before the grids are filled
+            BindingContext context = BindingContext;
             base.OnLoad(e);
             loaded = true;
             if (activatedBeforeLoad && !IsDisposed)

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
@@ -28,6 +29,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         /// </summary>
         public MyDataGrid()
         {
+            RowTemplate = new Row();
             InitializeComponent();
             this.RowPostPaint += new DataGridViewRowPostPaintEventHandler(MyDataGrid_RowPostPaint);
             this.CellEnter += new DataGridViewCellEventHandler(MyDataGrid_CellEnter);
@@ -49,50 +51,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
         public MyDataGrid(IContainer container)
         {
             container.Add(this);
+            RowTemplate = new Row();
             InitializeComponent();
             this.RowPostPaint += new DataGridViewRowPostPaintEventHandler(MyDataGrid_RowPostPaint);
             CellEnter += new DataGridViewCellEventHandler(MyDataGrid_CellEnter);
             CellLeave += new DataGridViewCellEventHandler(MyDataGrid_CellLeave);
-        }
-
-        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
-        {
-            base.OnCellValueChanged(e);
-            if (IsCurrentCellInEditMode && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
-                RefreshEdit();
-            // Mono keeps what an edited combo cell shows (its text or list row) instead of its ValueMember value
-            DataGridViewComboBoxCell combo = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : this[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
-            DataTable items = combo == null ? null : combo.DataSource as DataTable;
-            if (items == null || combo.Value == null || string.IsNullOrEmpty(combo.ValueMember))
-                return;
-            DataRowView chosen = combo.Value as DataRowView;
-            string text = Convert.ToString(combo.Value);
-            object value = chosen != null ? chosen[combo.ValueMember] : null;
-            foreach (DataRow item in items.Rows)
-            {
-                if (Convert.ToString(item[combo.ValueMember]) == text)
-                    return;
-                if (value == null && Convert.ToString(item[combo.DisplayMember]) == text)
-                    value = item[combo.ValueMember];
-            }
-            if (value != null)
-                combo.Value = value;
-        }
-
-        // Mono's DataGridViewCellCollection inserts a cell set by index instead of replacing the one there:
-        // the replaced cell that now follows it is taken out, so each column keeps one cell
-        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
-        {
-            base.OnRowsAdded(e);
-            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
-            {
-                DataGridViewRow row = Rows[i];
-                row.Cells.CollectionChanged += delegate(object sender, CollectionChangeEventArgs change)
-                {
-                    if (change.Action == CollectionChangeAction.Add && row.Cells.Count > ColumnCount)
-                        row.Cells.RemoveAt(((DataGridViewCell)change.Element).ColumnIndex + 1);
-                };
-            }
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -103,6 +66,93 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
+        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited and keeps it in edit mode
+        /// </summary>
+        public new bool EndEdit()
+        {
+            return EditMode == DataGridViewEditMode.EditOnEnter && IsCurrentCellInEditMode
+                ? CommitEdit(DataGridViewDataErrorContexts.Commit) : base.EndEdit();
+        }
+
+        /// <summary>
+        /// Mono's combo box cells neither show the name (DisplayMember) of their value nor keep the value (ValueMember)
+        /// of the chosen item, as .NET's do: show the name, select the value's item when edited, keep the chosen value
+        /// </summary>
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            DataRow row = ComboRow(e.ColumnIndex, e.RowIndex, e.Value);
+            if (row != null)
+            {
+                e.Value = row[((DataGridViewComboBoxCell)this[e.ColumnIndex, e.RowIndex]).DisplayMember];
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+        {
+            ComboBox combo = e.Control as ComboBox;
+            if (combo != null && combo.DataSource != null && !string.IsNullOrEmpty(combo.ValueMember))
+            {
+                DataRow row = ComboRow(CurrentCell.ColumnIndex, CurrentCell.RowIndex, CurrentCell.Value);
+                combo.SelectedIndex = row == null ? -1 : row.Table.Rows.IndexOf(row);
+            }
+            base.OnEditingControlShowing(e);
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            ComboBox combo = EditingControl as ComboBox;
+            if (combo != null && !string.IsNullOrEmpty(combo.ValueMember) && combo.SelectedValue != null && IsCurrentCellInEditMode && CurrentCell.RowIndex == e.RowIndex
+                && CurrentCell.ColumnIndex == e.ColumnIndex && !combo.SelectedValue.Equals(CurrentCell.Value))
+            {
+                CurrentCell.Value = combo.SelectedValue;
+                return;
+            }
+            base.OnCellValueChanged(e);
+            // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code reaches its editor
+            if (IsCurrentCellInEditMode && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+                RefreshEdit();
+        }
+
+        /// <summary>
+        /// Row whose cells collection replaces a cell set by index (cells[i] = cell), which Mono's inserts
+        /// </summary>
+        private class Row : DataGridViewRow
+        {
+            protected override DataGridViewCellCollection CreateCellsInstance()
+            {
+                return new Cells(this);
+            }
+        }
+
+        private class Cells : DataGridViewCellCollection
+        {
+            private readonly DataGridViewRow row;
+
+            public Cells(DataGridViewRow row) : base(row)
+            {
+                this.row = row;
+            }
+
+            public override void Insert(int index, DataGridViewCell dataGridViewCell)
+            {
+                if (row.DataGridView != null && Count >= row.DataGridView.ColumnCount)
+                {
+                    RemoveAt(index);
+                }
+                base.Insert(index, dataGridViewCell);
+            }
+        }
+
+        private DataRow ComboRow(int column, int row, object value)
+        {
+            DataGridViewComboBoxCell cell = row < 0 || column < 0 ? null : this[column, row] as DataGridViewComboBoxCell;
+            DataTable table = cell == null || string.IsNullOrEmpty(cell.ValueMember) ? null : cell.DataSource as DataTable;
+            return table == null ? null : table.Rows.Cast<DataRow>().FirstOrDefault(r => r[cell.ValueMember].ToString() == Convert.ToString(value));
         }
 
         ///<summary>
@@ -188,7 +238,18 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             {
                 components.Dispose();
             }
+            isDisposing = true;
             base.Dispose(disposing);
+        }
+
+        private bool isDisposing;
+
+        /// <summary>
+        /// Mono's grid clears its selection when disposed, which .NET's does not: no SelectionChanged then
+        /// </summary>
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            if (!isDisposing) base.OnSelectionChanged(e);
         }
 
         /// <summary>
