@@ -114,7 +114,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             }
             base.OnCellValueChanged(e);
             // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code reaches its editor
-            if (IsCurrentCellInEditMode && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+            if (IsCurrentCellInEditMode && EditingControl != null && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
                 RefreshEdit();
         }
 
