@@ -127,10 +127,12 @@ namespace DriveScan.Tests
                 grid.CurrentCell = grid[0, 0];
                 grid.BeginEdit(false);
                 grid.EditingControl.Text = "12";
+                ((TextBox)grid.EditingControl).Select(2, 0);
 
                 Assert.True(grid.EndEdit());
                 Assert.Equal("12", grid[0, 0].Value);
                 Assert.True(grid.IsCurrentCellInEditMode);
+                Assert.Equal(0, ((TextBox)grid.EditingControl).SelectionLength); // a key typed next goes after "12"
             }
         }
     }

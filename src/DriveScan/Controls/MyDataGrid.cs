@@ -113,8 +113,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
                 return;
             }
             base.OnCellValueChanged(e);
-            // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code reaches its editor
-            if (IsCurrentCellInEditMode && EditingControl != null && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+            // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code (not committed from the editor) reaches its editor
+            if (IsCurrentCellInEditMode && EditingControl != null && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex)
+                && EditingControl.Text != Convert.ToString(CurrentCell.FormattedValue))
                 RefreshEdit();
         }
 
