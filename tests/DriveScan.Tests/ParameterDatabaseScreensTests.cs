@@ -128,6 +128,7 @@ namespace DriveScan.Tests
                 grid.BeginEdit(false);
                 grid.EditingControl.Text = "12";
                 ((TextBox)grid.EditingControl).Select(2, 0);
+                grid.CellValidating += (s, e) => e.Cancel = true; // .NET validates when the cell is left, not here
 
                 Assert.True(grid.EndEdit());
                 Assert.Equal("12", grid[0, 0].Value);

@@ -68,13 +68,21 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        private bool committing;
+
         /// <summary>
-        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited and keeps it in edit mode
+        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited, unvalidated, and keeps it in edit mode
         /// </summary>
         public new bool EndEdit()
         {
-            return EditMode == DataGridViewEditMode.EditOnEnter && IsCurrentCellInEditMode
-                ? CommitEdit(DataGridViewDataErrorContexts.Commit) : base.EndEdit();
+            if (EditMode != DataGridViewEditMode.EditOnEnter || !IsCurrentCellInEditMode) return base.EndEdit();
+            committing = true;
+            try { return CommitEdit(DataGridViewDataErrorContexts.Commit); } finally { committing = false; }
+        }
+
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            if (!committing) base.OnCellValidating(e);
         }
 
         /// <summary>
