@@ -115,6 +115,27 @@ namespace DriveScan.Tests
         }
 
         [Fact]
+        public void ShowParameterHandsBackTheChosenParameterAsGroupAndNumber()
+        {
+            // ConfigParWave, WaveFormTrace and ApplicationMaster look "group.number" up by its address (ParNo)
+            string cs = Database("INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (1, 'Basic', '', 0);" +
+                "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, istable, Load) VALUES (5100, 'A', 1, 0, 0), (5102, 'B', 1, 0, 0);");
+            DataTable dt = new DataTable();
+            dt.Columns.Add("GroupNo");
+            dt.Columns.Add("ParNo");
+            dt.Rows.Add("", "");
+            using (ShowParameter sp = new ShowParameter(cs, ref dt))
+            {
+                sp.Show();
+                DataGridView grid = Get<DataGridView>(sp, "GridDetail");
+                grid.CurrentCell = grid[0, 1];
+                grid.Rows[1].Selected = true;
+                Call(sp, "btnSelect_Click");
+                Assert.Equal("5102", CommonUtils.ParameterConvertTOAddress(dt.Rows[1][0] + "." + dt.Rows[1][1]));
+            }
+        }
+
+        [Fact]
         public void EndEditInEditOnEnterModeCommitsTheCellAndKeepsEditing()
         {
             using (Form form = new Form())

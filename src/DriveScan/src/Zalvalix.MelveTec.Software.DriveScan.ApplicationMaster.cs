@@ -1204,7 +1204,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 DataGridViewRow dr = this.GridDetail.Rows[i];
                 dr.Cells[23].Value = dtparameter.Rows[i]["Seq"].ToString();
                 dr.Cells[1].Value = dtparameter.Rows[i]["No"].ToString();
-                dr.Cells[3].Value = dtparameter.Rows[i]["GroupNo"].ToString() + "." + dtparameter.Rows[i]["ParNo"].ToString();
+                dr.Cells[3].Value = CommonUtils.AddressConvertToParameteer(dtparameter.Rows[i]["ParNo"].ToString());
                 dr.Cells[2].Value = dtparameter.Rows[i]["ParNo"].ToString();
                 dr.Cells[22].Value = dtparameter.Rows[i]["GroupNo"].ToString();
                 dr.Cells[4].Value = dtparameter.Rows[i]["ParName"].ToString();
@@ -2074,7 +2074,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 Conn.Open();
                 string[] valarray = val.Split('.');
-                DataTable controlDT = Hi_adapter.Select(strSQL, " where a.ParNo=" + valarray[1] + " and a.GroupNo=" + valarray[0], string.Empty);
+                DataTable controlDT = Hi_adapter.Select(strSQL, " where a.ParNo=" + CommonUtils.ParameterConvertTOAddress(val) + " and a.GroupNo=" + valarray[0], string.Empty);
                 Conn.Close();
 
                 if (controlDT.Rows.Count == 0)

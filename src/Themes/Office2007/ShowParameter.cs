@@ -196,7 +196,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             {
                 GridDetail.Rows.Add();
                 row = GridDetail.Rows[i];
-               row.Cells[(int)PARAM_INDEX.PARNO].Value = dtparameter.Rows[i]["ParNo"].ToString();
+               row.Cells[(int)PARAM_INDEX.PARNO].Value = Utils.CommonUtils.AddressConvertToParameteer(dtparameter.Rows[i]["ParNo"].ToString()).Split('.')[1];
 
                 row.Cells[(int)PARAM_INDEX.GROUPNO].Value = dtparameter.Rows[i]["GroupNo"].ToString();
                 if (Settings.Default.language == "zh-CHS")
