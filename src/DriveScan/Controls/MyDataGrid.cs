@@ -68,13 +68,21 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        private bool committing;
+
         /// <summary>
-        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited and keeps it in edit mode
+        /// As .NET does in EditOnEnter mode (Mono ends the edit): commits the cell being edited, unvalidated, and keeps it in edit mode
         /// </summary>
         public new bool EndEdit()
         {
-            return EditMode == DataGridViewEditMode.EditOnEnter && IsCurrentCellInEditMode
-                ? CommitEdit(DataGridViewDataErrorContexts.Commit) : base.EndEdit();
+            if (EditMode != DataGridViewEditMode.EditOnEnter || !IsCurrentCellInEditMode) return base.EndEdit();
+            committing = true;
+            try { return CommitEdit(DataGridViewDataErrorContexts.Commit); } finally { committing = false; }
+        }
+
+        protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+        {
+            if (!committing) base.OnCellValidating(e);
         }
 
         /// <summary>
@@ -113,8 +121,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
                 return;
             }
             base.OnCellValueChanged(e);
-            // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code reaches its editor
-            if (IsCurrentCellInEditMode && EditingControl != null && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex))
+            // Mono edits the current cell of an EditOnEnter grid at once: a value set on it in code (not committed from the editor) reaches its editor
+            if (IsCurrentCellInEditMode && EditingControl != null && CurrentCellAddress == new Point(e.ColumnIndex, e.RowIndex)
+                && EditingControl.Text != Convert.ToString(CurrentCell.FormattedValue))
                 RefreshEdit();
         }
 
