@@ -29,21 +29,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         protected DataGridViewTextBoxEditingControl EditingControl;
         protected DataGridViewTextBoxEditingControl editControl;
 
-        /// <summary>
-        /// Mono draws an MDI child shown again (Maximized while another child was) restored: maximize it anew
-        /// </summary>
-        public BaseForm()
-        {
-            Activated += (sender, e) =>
-            {
-                if (MdiParent != null && WindowState == FormWindowState.Maximized)
-                {
-                    WindowState = FormWindowState.Normal;
-                    WindowState = FormWindowState.Maximized;
-                }
-            };
-        }
-
         public string DataBaseConnecteString { get; set; }
 
         /// <summary>
@@ -116,6 +101,20 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             if (activatedBeforeLoad && !IsDisposed)
             {
                 base.OnActivated(e);
+            }
+        }
+
+        /// <summary>
+        /// Mono draws an MDI child that is activated again restored although it is Maximized: maximize it anew
+        /// </summary>
+        protected override void OnMdiChildActivate(EventArgs e)
+        {
+            base.OnMdiChildActivate(e);
+            Form child = ActiveMdiChild;
+            if (child != null && child.WindowState == FormWindowState.Maximized)
+            {
+                child.WindowState = FormWindowState.Normal;
+                child.WindowState = FormWindowState.Maximized;
             }
         }
 

@@ -6,22 +6,16 @@ namespace Zalvalix.MelveTec.Software.DriveScan
     /// <summary>
     /// Drive control screen
     /// </summary>
-    public class MainFrame : BaseForm
+    public class MainFrame : DriveStatusForm
     {
         /// <summary>
         /// Requests the drive's values while enabled (Interval: REQUESTINTERVAL of the communication settings)
         /// </summary>
         public Timer timerRequestPar = new Timer();
 
-        /// <summary>
-        /// The user document the screen works on
-        /// </summary>
-        private string userDocument = "";
-
         public MainFrame(string strDatabase)
+            : base("MainFrame", strDatabase)
         {
-            Name = Text = "MainFrame";
-            DataBaseConnecteString = strDatabase;
             Load += MainFrame_Load;
         }
 
@@ -34,31 +28,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             mainForm = MdiParent as MmainForm ?? mainForm;
             timer_Context_Tick(sender, e);
-        }
-
-        /// <summary>
-        /// Rebinds the screen's lists to the station now chosen (the plain screen has none)
-        /// </summary>
-        public void ReBindCombo()
-        {
-        }
-
-        /// <summary>
-        /// Sets the screen background from the communication settings
-        /// </summary>
-        public void timer_Context_Tick(object sender, EventArgs e)
-        {
-            BackColor = mainForm.MonitorBackColor;
-        }
-
-        public void EditUserDocument(string document)
-        {
-            userDocument = document;
-        }
-
-        public void SaveUserDocument(string document)
-        {
-            userDocument = document;
         }
     }
 }

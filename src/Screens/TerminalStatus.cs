@@ -7,7 +7,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
     /// <summary>
     /// Terminal status screen
     /// </summary>
-    public class TerminalStatus : BaseForm
+    public class TerminalStatus : DriveStatusForm
     {
         /// <summary>
         /// Requests the drive's values while enabled (Interval: REQUESTINTERVAL of the communication settings)
@@ -16,15 +16,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         public BackgroundWorker BackgroundWorker_send = new BackgroundWorker { WorkerSupportsCancellation = true };
 
-        /// <summary>
-        /// The user document the screen works on
-        /// </summary>
-        private string userDocument = "";
-
         public TerminalStatus(string strDatabase)
+            : base("TerminalStatus", strDatabase)
         {
-            Name = Text = "TerminalStatus";
-            DataBaseConnecteString = strDatabase;
             Load += TerminalStatus_Load;
         }
 
@@ -32,31 +26,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             mainForm = (MmainForm)MdiParent;
             timer_Context_Tick(sender, e);
-        }
-
-        /// <summary>
-        /// Rebinds the screen's lists to the station now chosen (the plain screen has none)
-        /// </summary>
-        public void ReBindCombo()
-        {
-        }
-
-        /// <summary>
-        /// Sets the screen background from the communication settings
-        /// </summary>
-        public void timer_Context_Tick(object sender, EventArgs e)
-        {
-            BackColor = mainForm.MonitorBackColor;
-        }
-
-        public void EditUserDocument(string document)
-        {
-            userDocument = document;
-        }
-
-        public void SaveUserDocument(string document)
-        {
-            userDocument = document;
         }
     }
 }
