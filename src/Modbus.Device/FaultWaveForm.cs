@@ -679,7 +679,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                     return;
                                 }
 
-                                drArrPar = dtPar_FaultTrace.Select("Par=" + cScaleTag);
+                                drArrPar = dtPar_FaultTrace.Select("Par='" + cScaleTag + "'");
                                 if (drArrPar.Length > 0)
                                 {
                                     strScale = drArrPar[0]["Scale"].ToString();

@@ -12,7 +12,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
     public class ExcelUtil
     {
         /// <summary>
-        /// The first sheet of the file as a table named tableName (true/false columns typed bool, the others untyped so that the screens can write any value back), null when it can't be read
+        /// The first sheet of the file as a table named tableName, its rows unchanged as read from a source (true/false columns typed bool, the others untyped so that the screens can write any value back), null when it can't be read
         /// </summary>
         /// <param name="hasTitle">the first row holds the column names</param>
         public DataTable OpenExcel(string fileName, bool hasTitle, string tableName)
@@ -36,6 +36,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
                     for (var c = 1; c <= values.Length; c++) values[c - 1] = cells[r, c];
                     dt.Rows.Add(values);
                 }
+                dt.AcceptChanges();
                 return dt;
             }
             catch (Exception ex)

@@ -65,6 +65,27 @@ namespace DriveScan.Tests
         }
 
         [Fact]
+        public void WaveGroupOfTraceParameter310CarriesItsOwnNameAndUnitNot31s()
+        {
+            using (FaultWaveForm form = new FaultWaveForm())
+            {
+                DataTable trace = new DataTable("dtPar_FaultTrace");
+                foreach (string column in new[] { "Par", "ParName", "UnitN", "Scale" })
+                {
+                    trace.Columns.Add(column, typeof(string));
+                }
+                trace.Rows.Add("3.1", "Phase U current", "A", "0");
+                trace.Rows.Add("3.10", "Heatsink temp", "degC", "0");
+                typeof(FaultWaveForm).GetField("dtPar_FaultTrace", All).SetValue(form, trace);
+
+                Call(form, "Load_WaveGroups");
+
+                Assert.Equal("Heatsink temp", ((Control)Get(form, "grp_2")).Text);
+                Assert.Equal("degC", ((Control)Get(form, "lblUnit_2")).Text);
+            }
+        }
+
+        [Fact]
         public void LoadParameterOnMissingFilesGivesEmptyTablesTheGridsSaveInto()
         {
             using (FaultWaveForm form = new FaultWaveForm())

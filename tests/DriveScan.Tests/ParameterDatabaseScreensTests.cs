@@ -1,12 +1,15 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zalvalix.MelveTec.Software.DriveScan;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using Zalvalix.MelveTec.Software.DriveScan.Database;
+using Zalvalix.MelveTec.Software.DriveScan.Resources;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
 
 namespace DriveScan.Tests
@@ -30,9 +33,19 @@ namespace DriveScan.Tests
             return (T)form.GetType().GetField(field, Own).GetValue(form);
         }
 
-        static void Call(object form, string name)
+        static void Call(object form, string name, params object[] args)
         {
-            form.GetType().GetMethod(name, Own).Invoke(form, new object[] { null, EventArgs.Empty });
+            form.GetType().GetMethod(name, Own).Invoke(form, args.Length > 0 ? args : new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The screen that the main window's menu or tool button handler opens
+        /// </summary>
+        static T Opened<T>(MmainForm main, string handler) where T : Form
+        {
+            Call(main, handler);
+            Application.DoEvents();
+            return (T)main.instancedForms[typeof(T).Name];
         }
 
         static T Open<T>(MmainForm main, T form) where T : Form
@@ -71,6 +84,109 @@ namespace DriveScan.Tests
                 Assert.Equal("Speed", Get<DataGridView>(Open(main, new ParameterMaster(cs)), "GridDetail")[2, 0].Value);
             }
         }
+
+        [Fact]
+        public void ParameterMasterExcelExportImportAndSaveLeaveTheGroupWithItsRowsOnceWithTheFilesValues()
+        {
+            string cs = Database("INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (0, 'Control', '', 0);" +
+                "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, Load, istable, scale, type, Unit, Mode, Min_v, Max_v, Default_v, Online, ReadOnly, AccessLvl) " +
+                "VALUES (5000, 'Mode', 0, 0, 0, 0, 0, 0, 2, '0', '10', 1, 1, 0, 0), (5001, 'Gain', 0, 0, 0, 0, 0, 0, 2, '0', '100', 5, 1, 0, 0);");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                ParameterMaster pm = Open(main, new ParameterMaster(cs));
+                Dialogs.Answer(() => Call(pm, "btnExport_Click"), Get<FileDialog>(pm, "savaFilrDialog"), file);
+                File.WriteAllText(file, File.ReadAllText(file).Replace("\tGain\t", "\tGainX\t"));
+
+                Assert.Equal(new[] { "The file was imported." }, Dialogs.Answer(() => Call(pm, "btnEmport_Click"), Get<FileDialog>(pm, "openFileDialog"), file));
+                Call(pm, "btnSave_Click");
+            }
+            DataTable saved = new HIOleDBAdapter(new HiConnection().GetConnection(cs)).Select("select ParName from ResourceMaster", "", " order by ParNo");
+            Assert.Equal(new object[] { "Mode", "GainX" }, saved.Rows.Cast<DataRow>().Select(r => r[0]));
+        }
+
+        [Fact]
+        public void EditParameterXmlImportSetsTheRowsLoadAndRefusesAFileWhoseRowsDoNotFitTheList()
+        {
+            string cs = Database("INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (1, 'Basic', '', 0);" +
+                "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, istable, scale, type, Mode, Min_v, Max_v, Online, ReadOnly) VALUES (5101, 'A', 1, 0, 0, 0, 2, '0', '100', 1, 0), (5102, 'B', 1, 0, 0, 0, 2, '0', '100', 1, 0);");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                EditParameter ep = Opened<EditParameter>(main, "toolStripButton2_Click");
+                BackgroundWorker reader = Get<BackgroundWorker>(ep, "backgroundWorker_Read");
+                Action import = () =>
+                {
+                    Call(ep, "btnImportXml_Click");
+                    while (reader.IsBusy) Application.DoEvents();
+                };
+                while (reader.IsBusy) Application.DoEvents();
+                DataTable list = Get<DataTable>(ep, "dtparameter").Copy();
+                list.TableName = "ResourceMaster"; // as btnExportXml_Click writes it
+                list.Rows[0]["Setting"] = "12";
+                list.Rows[1]["Setting"] = "34";
+                list.WriteXml(file);
+
+                Assert.Equal(new[] { "The file was imported." }, Dialogs.Answer(import, Get<FileDialog>(ep, "openFileDialog"), file));
+                DataGridView grid = Get<DataGridView>(ep, "GridDetail");
+                Assert.Equal(new object[] { "12", "34" }, new[] { grid[5, 0].Value, grid[5, 1].Value });
+
+                list.Rows[0]["ParNo"] = 5109;
+                list.WriteXml(file);
+                Assert.Equal(new[] { new ResourcesManager().GetMessages("UE10032") }, Dialogs.Answer(import, Get<FileDialog>(ep, "openFileDialog"), file));
+                Assert.Equal("", grid[5, 0].Value);
+            }
+        }
+
+        [Fact]
+        public void ApplicationMasterRowsTypedAsGroupAndNumberAreSavedAndShownWhenReopened()
+        {
+            string cs = Database(ProjectRows);
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                ApplicationMaster am = Opened<ApplicationMaster>(main, "menuItemBasicFunction_Click");
+                DataGridView grid = Get<DataGridView>(am, "GridDetail");
+                foreach (string par in new[] { "1.2", "2.5" })
+                {
+                    Call(am, "btnUp_Click", Get<Control>(am, "btnDown"), EventArgs.Empty);
+                    grid[3, grid.CurrentCell.RowIndex].Value = par;
+                    Call(am, "GridDetail_CellValidating", null, null);
+                }
+                Call(am, "btnSave_Click");
+
+                grid = Get<DataGridView>(Opened<ApplicationMaster>(main, "menuItemBasicFunction_Click"), "GridDetail");
+                Assert.Equal(new object[] { "1.2", "2.5" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[3].Value));
+                Assert.Equal(new object[] { "B", "C" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[4].Value));
+            }
+        }
+
+        [Fact]
+        public void ApplicationMasterValuesFiledUnderGroupAndNumberReachTheirRowsAndWriteTakesTheNumber()
+        {
+            string cs = Database(ProjectRows + "INSERT INTO ApplicationMaster (AppType, FolderNo, No, GroupNo, ParNo) VALUES (0, 0, 0, 1, 5101), (0, 0, 1, 2, 5205);");
+            using (MmainForm main = new MmainForm(cs))
+            {
+                main.Show();
+                ApplicationMaster am = Opened<ApplicationMaster>(main, "menuItemBasicFunction_Click");
+                DataGridView grid = Get<DataGridView>(am, "GridDetail");
+                main.FinishingBinaryData("1=1.1=500"); // station 1, as the main window files a value read from the drive
+                main.FinishingBinaryData("1=2.5=7");
+
+                Call(am, "SetReadingValue", 0);
+                Assert.Equal("500", grid[5, 0].Value);
+
+                grid[0, 1].Value = "U";
+                Call(am, "button2_Click"); // Write, no port open: its frames take 2 and 5 as bytes
+                Assert.Equal("7", grid[5, 1].Value);
+            }
+        }
+
+        const string ProjectRows = "INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (1, 'Basic', '', 0), (2, 'Motor', '', 0);" +
+            "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, istable, scale, type, Mode, Min_v, Max_v) VALUES (5101, 'A', 1, 0, 0, 0, 2, '0', '1000'), (5102, 'B', 1, 0, 0, 0, 2, '0', '1000'), (5205, 'C', 2, 0, 0, 0, 2, '0', '100');" +
+            "INSERT INTO ApplicationGroup (AppType, FolderNo, FolderName) VALUES (0, 0, 'Folder0');";
 
         [Fact]
         public void CodeTableItemInsertedInEditTableIsEditedSavedAndThenReadOnly()

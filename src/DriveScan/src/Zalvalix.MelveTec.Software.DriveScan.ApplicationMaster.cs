@@ -966,7 +966,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     }
 
                     groupno = this.GetCellText(this.GridDetail[22, i].Value);
-                    parno = this.GetCellText(this.GridDetail[2, i].Value);
+                    parno = CommonUtils.AddressConvertToParameteer(this.GetCellText(this.GridDetail[2, i].Value)).Split('.')[1];
 
                     ganList.Clear();
 
@@ -1113,7 +1113,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         private void SetReadingValue(int index)
         {
-            string parno = this.GetCellText(this.GridDetail[2, index].Value);
+            string parno = CommonUtils.AddressConvertToParameteer(this.GetCellText(this.GridDetail[2, index].Value)).Split('.')[1];
             string groupno = this.GetCellText(this.GridDetail[22, index].Value);
             string scale = this.GetCellText(this.GridDetail[18, index].Value);
             string type = this.GetCellText(this.GridDetail[20, index].Value);
@@ -1551,7 +1551,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     continue;
                 }
 
-                paraNo = this.GetCellText(this.GridDetail[2, i].Value);
+                paraNo = CommonUtils.AddressConvertToParameteer(this.GetCellText(this.GridDetail[2, i].Value)).Split('.')[1];
                 groupNo = this.GetCellText(this.GridDetail[22, i].Value);
                 value = this.GetCellText(this.GridDetail[6, i].Value);
                 numberType = this.GetCellText(this.GridDetail[20, i].Value);
@@ -1653,7 +1653,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     continue;
                 }
 
-                paraNo = this.GetCellText(this.GridDetail[2, i].Value);
+                paraNo = CommonUtils.AddressConvertToParameteer(this.GetCellText(this.GridDetail[2, i].Value)).Split('.')[1];
                 groupNo = this.GetCellText(this.GridDetail[22, i].Value);
                 numberType = this.GetCellText(this.GridDetail[20, i].Value);
 
@@ -1701,7 +1701,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     continue;
                 }
 
-                paraNo = this.GetCellText(this.GridDetail[2, k].Value);
+                paraNo = CommonUtils.AddressConvertToParameteer(this.GetCellText(this.GridDetail[2, k].Value)).Split('.')[1];
                 groupNo = this.GetCellText(this.GridDetail[22, k].Value);
                 pscale = this.GetCellText(this.GridDetail[18, k].Value);
                 pnumberType = this.GetCellText(this.GridDetail[19, k].Value);

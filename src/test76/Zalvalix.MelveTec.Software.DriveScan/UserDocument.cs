@@ -86,7 +86,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 if ((e.KeyChar < 48 || e.KeyChar > 57) &&
                   (e.KeyChar != 64) &&
                   (e.KeyChar < 65 || e.KeyChar > 90) &&
-                  (e.KeyChar < 97 || e.KeyChar > 122))
+                  (e.KeyChar < 97 || e.KeyChar > 122) &&
+                  (e.KeyChar != 8))
                 {
                     e.Handled = true;
                 }
@@ -291,6 +292,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.grid.RowTemplate.DefaultCellStyle.SelectionBackColor = Color.Wheat;
             this.grid.RowTemplate.DefaultCellStyle.SelectionForeColor = Color.Black;
             this.grid.RowTemplate.Height = 20;
+            this.grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_CellValidating);
             // 
             // Column1
             // 

@@ -363,7 +363,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     lbl = (Label)CommonUtils.GetControl(tabPage2.Controls, strDisplayPar, typeof(Label));
                     wave_ctrl = (ZedGraphControl)CommonUtils.GetControl(tabPage2.Controls, strWaveName, typeof(ZedGraphControl));
 
-                    rows = dtPar_FaultTrace.Select("Par=" + strNo);
+                    rows = dtPar_FaultTrace.Select("Par='" + strNo + "'");
                     if (rows.Length > 0)
                     {
                         grp.Visible = true;
@@ -468,7 +468,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                             if (backgroundWorker_Trace.CancellationPending)
                                 return;
-                            rows = dtPar_FaultTrace.Select("Par=" + strVal);
+                            rows = dtPar_FaultTrace.Select("Par='" + strVal + "'");
                             if (rows.Length > 0)
                             {
                                 strScale = rows[0]["Scale"].ToString();
@@ -635,7 +635,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                             if (backgroundWorker_Trace.CancellationPending)
                                 return;
-                            rows = dtPar_FaultTrace.Select("Par=" + strVal);
+                            rows = dtPar_FaultTrace.Select("Par='" + strVal + "'");
                             if (rows.Length > 0)
                             {
                                 strScale = rows[0]["Scale"].ToString();
