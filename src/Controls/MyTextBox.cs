@@ -51,7 +51,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Controls
 
         protected override void OnEnter(System.EventArgs e)
         {
-            normalBackColor = BackColor;
+            if (BackColor != Color.Yellow)
+            {
+                normalBackColor = BackColor;
+            }
             base.OnEnter(e);
         }
 
