@@ -992,7 +992,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 if (cellText2.Length > 0)
                 {
-                    double num = Convert.ToDouble(cellText2) * scale;
+                    decimal num = Convert.ToDecimal(cellText2) * (decimal)scale;
                     if (num != (long)num)
                     {
                         GridDetail[11, rowIndex].Style.BackColor = Const.Const.BackColor.Error;
@@ -1006,7 +1006,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 if (cellText3.Length > 0)
                 {
-                    double num2 = Convert.ToDouble(cellText3) * scale;
+                    decimal num2 = Convert.ToDecimal(cellText3) * (decimal)scale;
                     if (num2 != (long)num2)
                     {
                         GridDetail[12, rowIndex].Style.BackColor = Const.Const.BackColor.Error;
@@ -1903,10 +1903,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             DialogResult dialogResult = openFileDialog.ShowDialog(this);
             if (dialogResult == DialogResult.OK)
             {
-                dtparameter.Rows.Clear();
                 DataTable dataTable = new ExcelUtil().OpenExcel(openFileDialog.FileName, true, "ParameterMaster");
                 if (dataTable != null)
                 {
+                    dtparameter.Rows.Clear();
                     dtparameter = dataTable;
                 }
                 else
@@ -1938,6 +1938,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         private void ParameterMaster_Activated(object sender, EventArgs e)
         {
+            if (IsChanged())
+            {
+                return;
+            }
+
             GetGroupMaster("");
             if (GridGroup.RowCount > 0)
             {
