@@ -529,6 +529,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             while (this.backgroundWorker_Trace.IsBusy) //一定要等待一次下载完毕后才能启动波形绘制线程，否则出现一个采样点下载两次的异常
             {
                 this.backgroundWorker_Trace.CancelAsync(); //如果波形下载在进行就要停止下载
+                Application.DoEvents();
             }
             this.backgroundWorker_Trace.RunWorkerAsync();
         }
