@@ -359,7 +359,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             }
             catch (Exception)
             {
-
+                this.grp_FileInfo.Enabled = true;
             }
 
         }
@@ -569,6 +569,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 string itemNo = cChLOAD[1];
                 DataRow[] rows = dt.Select("item_no = " + itemNo);
+                if (rows.Length == 0)
+                {
+                    sr.Close();
+                    return false;
+                }
                 string parLable = "[" + itemNo + "] " + rows[0][mainForm.Language_Lib.sname].ToString();
                 grid1[1, nCurrentValidChn - 1].Value = parLable;
 
