@@ -123,7 +123,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             pointY = e.MarginBounds.X;
             PWidth = image.Width;
             PHeight = image.Height;
-            if (PWidth / e.MarginBounds.Width > PHeight / e.MarginBounds.Height)
+            if ((double)PWidth / e.MarginBounds.Width > (double)PHeight / e.MarginBounds.Height)
             {
                 PWidth = e.MarginBounds.Width;
                 PHeight = image.Height * e.MarginBounds.Width / image.Width;
@@ -184,11 +184,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 GraphPane pane = wave1.GraphPane;
                 for (int j = 0; j < 8; j++)
                 {
-                    if (pane.CurveList.Count == j + 1)
+                    if (pane.CurveList.Count > j)
                     {
                         list = (PointPairList)pane.CurveList[j].Points;
                     }
-                    int i = TempValue_div / (wave1.Width - 10) * index - 1;
+                    int i = (int)((double)TempValue_div / (wave1.Width - 10) * index) - 1;
                     if (i < 0)
                     {
                         grid1[2, j].Value = "";
@@ -692,7 +692,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 						}
 					}
 				}
-			}catch(Exception){}
+			}catch(Exception)
+			{
+				e.Cancel = true;
+				dataGrid.CancelEdit();
+			}
 		}
         #endregion
 
