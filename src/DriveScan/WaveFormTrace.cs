@@ -319,6 +319,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                     if (isClosed)
                         return;
+                    pointList = new PointPairList();
                     if (i < MaxChannelCount)
                     {
                         parName = _dataGrid[1, j].Value.ToString();
@@ -374,7 +375,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     }
                 }
 
-                backGridUnit = GridUnit;
+                backGridUnit = (double[])GridUnit.Clone();
 
                 if (isClosed)
                     return;
