@@ -1602,12 +1602,12 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         temp = (uint)double.Parse(value);
                     }
 
-                    ByteList.Add((byte)((temp >> 24) & (0x0FFFFFFF)));
-                    ByteList.Add((byte)((temp >> 16) & (0x0FFFFFFF)));
-                    ByteList.Add((byte)((temp >> 8) & (0x0FFF)));
-                    ByteList.Add((byte)((temp) & (0x0FFF)));
+                    intList1.Add((byte)((temp >> 24) & (0x0FFFFFFF)));
+                    intList1.Add((byte)((temp >> 16) & (0x0FFFFFFF)));
+                    intList1.Add((byte)((temp >> 8) & (0x0FFF)));
+                    intList1.Add((byte)((temp) & (0x0FFF)));
                 }
-                else if (numberType == "2" || numberType == "3")
+                else if (numberType == "4")
                 {
                     longList.Add(Convert.ToByte(int.Parse(groupNo)));
                     longList.Add(Convert.ToByte(int.Parse(paraNo)));
@@ -1747,6 +1747,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             sendingList.Add(0x10);
             sendingList.Add(0x03);
+            List<byte> header = new List<byte>(sendingList);
 
             uint _num = 2;
             string _modbusAddress = this.mainForm.ModbusAddress;
@@ -1793,7 +1794,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             if (intList.Count > 0)
             {
-                sendingList.RemoveRange(6, byteList.Count);
+                sendingList.Clear();
+                sendingList.AddRange(header);
                 if (!isRead)
                 {
                     sendingList.Insert(4, Convert.ToByte(intList.Count / 4));
@@ -1825,8 +1827,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             if (longList.Count > 0)
             {
-                longList.RemoveRange(6, byteList.Count);
-                longList.RemoveRange(6, intList.Count);
+                sendingList.Clear();
+                sendingList.AddRange(header);
                 if (!isRead)
                 {
                     sendingList.Insert(4, Convert.ToByte(longList.Count / 6));
