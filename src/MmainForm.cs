@@ -1458,7 +1458,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 									pos++;
 									val_low = newBufferFrames[pos];
 									val = (val_High << 8 | val_low);
-									tempWaveData["CHN_" + _h].Add(val);
+									if (tempWaveData.ContainsKey("CHN_" + _h))
+									{
+										tempWaveData["CHN_" + _h].Add(val);
+									}
 								}
 							}
 						}
