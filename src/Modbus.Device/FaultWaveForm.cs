@@ -272,8 +272,15 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 backgroundWorker_SaveRecord.CancelAsync();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (!isClose)
+                {
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        MessageBox.Show(this, ex.Message);
+                    });
+                }
             }
             finally
             {
@@ -645,6 +652,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                             //数值
                             gname = prex + (i + 1);
                             zedTraceGraph = (ZedGraphControl)CommonUtils.GetControl(this.tabPage2.Controls, gname, typeof(ZedGraphControl));
+                            floatList = new List<double>();
 
                             if (allWaveData_List.Keys.Contains(modbusAdress) && allWaveData_List[modbusAdress].Keys.Contains(cScaleTag))
                             {
