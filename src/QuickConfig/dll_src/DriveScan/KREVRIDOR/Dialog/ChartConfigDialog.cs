@@ -783,7 +783,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 #endregion
                 #region//写到INV中
                 bool bwrite =  WriteToInv();
-                btnSave_Click();
+                if (bwrite)
+                    btnSave_Click();
                 #endregion
                 btnSave.Enabled = true;
                 btnColse.Enabled = true;
@@ -1022,7 +1023,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     {
                         return;
                     }
-                    SetParGridDataFromINV();
+                    this.Invoke(new MethodInvoker(SetParGridDataFromINV));
                 }
             }
             catch (Exception)
