@@ -137,8 +137,12 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             {
                 string thisgroupNo = dataTable.Rows[i]["GroupNo"].ToString();
                 p = dataTable.Rows[i]["ParNo"].ToString();
-
-                rows = dtAll.Select("ParNo=" + p);
+                long pValue;
+                if (!long.TryParse(p.Trim(), out pValue))
+                {
+                    continue;
+                }
+                rows = dtAll.Select("ParNo=" + pValue.ToString());
                 if (rows.Length > 0)
                 {
                     dataTable.Rows[i]["ParName"] = rows[0][amainForm.Language_Lib.sParName];
@@ -315,16 +319,16 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 }
                 grid_pra1.Rows[i].Cells[(int)PARAM_INDEX.MIN].Value = "-" + show;
             }
-            BChange = true;
             try
             {
                 dtparameter.TableName = "dtparameter";
                 UpdataDtEdit(ref dtparameter, grid_pra1);
                 XmlConfigProvider<DataTable> xml = new XmlConfigProvider<DataTable>(this.strParDataTableFileName);
                 xml.SetConfig(dtparameter);
+                BChange = true;
             }
             catch (Exception ex)
-            { ex = ex; }
+            { MessageBox.Show(this, ex.Message); }
         }
 
         private void UpdataDtEdit(ref DataTable dtupdate, MyDataGrid dataGrid)
