@@ -398,7 +398,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 Thread.Sleep(100);
                 if (allWaveData_List[sModbusAddress].Keys.Contains(FaultTotalTag))
                 {
-                    numTotalFaults.Text = allWaveData_List[sModbusAddress][FaultTotalTag].Last().ToString();
+                    string sTotalFaults = allWaveData_List[sModbusAddress][FaultTotalTag].Last().ToString();
+                    this.Invoke(new MethodInvoker(() => { numTotalFaults.Text = sTotalFaults; }));
                 }
 
 
