@@ -90,6 +90,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             return true;
         }
 
+        private static int GetParNoBase(int groupNo)
+        {
+            return groupNo >= 100 ? (groupNo - 100) * 100 + 1000 : groupNo * 100 + 5000;
+        }
+
         private void btnClose_Click(object sender, EventArgs e)
         {
 
@@ -164,6 +169,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         // 确认覆盖
                         if (MessageBoxUtils.ShowConfirmId("UI10009", new string[] { dstGroupNo }) != DialogResult.OK)
                         {
+                            return;
+                        }
+                        if (int.Parse(dstGroupNo) == parsedSrcGroupNo)
+                        {
+                            MessageBoxUtils.ShowInfoId("UI10010");
                             return;
                         }
                     }
@@ -265,7 +275,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         DataTable srcMstTable = hiOleDbAdapter.Select(sql, "where groupNo =" + srcGroupNo, "");
                         DataTable dstMstTable = hiOleDbAdapter.Select(sql, "where groupNo =" + dstGroupNo, "");
 
-                        int intDiffNo = (int.Parse(dstGroupNo) - int.Parse(srcGroupNo)) * 100;
+                        int intDiffNo = GetParNoBase(int.Parse(dstGroupNo)) - GetParNoBase(int.Parse(srcGroupNo));
                         foreach (DataRow row in srcMstTable.Rows)
                         {
                             row["groupNo"] = dstGroupNo;
