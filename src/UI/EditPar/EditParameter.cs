@@ -459,20 +459,26 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         for (var k = j + i; k < i + ParCount; k++)
                         {
                             if (backgroundWorker_Read.CancellationPending) break;
-                            if (GridDetail[(int)PARAM_INDEX.SETTING, k] is DataGridViewComboBoxCell)
+                            Invoke(new MethodInvoker(() =>
                             {
-                                GridDetail[(int)PARAM_INDEX.SETTING, k] = new DataGridViewTextBoxCell();
-                            }
-                            GridDetail[(int)PARAM_INDEX.SETTING, k].Value = "NOT_ACTIVE";
-                            GridDetail[(int)PARAM_INDEX.SETTING, k].Style.BackColor = Zalvalix.MelveTec.Software.DriveScan.Const.Const.BackColor.Error;
+                                if (GridDetail[(int)PARAM_INDEX.SETTING, k] is DataGridViewComboBoxCell)
+                                {
+                                    GridDetail[(int)PARAM_INDEX.SETTING, k] = new DataGridViewTextBoxCell();
+                                }
+                                GridDetail[(int)PARAM_INDEX.SETTING, k].Value = "NOT_ACTIVE";
+                                GridDetail[(int)PARAM_INDEX.SETTING, k].Style.BackColor = Zalvalix.MelveTec.Software.DriveScan.Const.Const.BackColor.Error;
 
-                            Application.DoEvents();
+                                Application.DoEvents();
+                            }));
                         }
                         break;
                     }
                     else
                     {
-                        GridDetail[(int)PARAM_INDEX.SETTING, (j + i)].Style.BackColor = Zalvalix.MelveTec.Software.DriveScan.Const.Const.BackColor.ReadOnly;
+                        Invoke(new MethodInvoker(() =>
+                        {
+                            GridDetail[(int)PARAM_INDEX.SETTING, (j + i)].Style.BackColor = Zalvalix.MelveTec.Software.DriveScan.Const.Const.BackColor.ReadOnly;
+                        }));
                         SetReadingValue(j + i);
                     }
                 }
@@ -485,6 +491,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         //进度条与数据赋值
         private void SetReadingValue(int index)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => SetReadingValue(index)));
+                return;
+            }
             string _strParNo = GetCellText(GridDetail[(int)PARAM_INDEX.PARNO, index].Value);
             string _strDefault = GetCellText(GridDetail[(int)PARAM_INDEX.GROUP, index].Value);
             string _strScale = GetCellText(GridDetail[(int)PARAM_INDEX.SCALE, index].Value);
@@ -2022,16 +2033,19 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     });
                 Invoke(_methodeInvoker);
                 GetParameterValue(dtparameter);
-                EditDataSet();
+                Invoke(new MethodInvoker(EditDataSet));
                 CommonUtils.FilerDataTable(ref dtparameter);
 
                 if (isClosed) return;
                 if (bImportXml)
                 {
-                    for (var i = 0; i < GridDetail.Rows.Count; i++)
+                    Invoke(new MethodInvoker(() =>
                     {
-                        GridDetail[0, i].Value = "U";
-                    }
+                        for (var i = 0; i < GridDetail.Rows.Count; i++)
+                        {
+                            GridDetail[0, i].Value = "U";
+                        }
+                    }));
                     MessageBoxUtils.ShowInfoId("UI10003");
                     allImportMode = true;
                     bImportXml = false;
