@@ -257,8 +257,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         /// <param name="dtTableMst">dtTableMst</param>
         private void SetTableMst(DataTable dtTableMst)
         {
-            this.gridTable.Rows.Clear();
             this.gridTable.SelectionChanged -= new EventHandler(gridTable_SelectionChanged);
+            this.gridTable.Rows.Clear();
 
             for (Int32 i = 0; i < dtTableMst.Rows.Count; i++)
             {
@@ -330,6 +330,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 else
                 {
                     DataRow[] drs = dtTableDetail.Select("table_no=" + strTableNo + " and item_no=" + strItemNo);
+                    if (drs.Length == 0)
+                    {
+                        return true;
+                    }
                     if (drs.Length > 0)
                     {
                         if (Zalvalix.MelveTec.Software.DriveScan.Properties.Settings.Default.language == "zh-CHS")
@@ -540,8 +544,13 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         continue;
                     }
 
-                    if (Int32.Parse(GetText(this.gridDetail[(int)DETAIL_INDEX.VALUE, i].Value)) == 
-                        Int32.Parse( GetText(this.gridDetail[(int)DETAIL_INDEX.VALUE, j].Value)))
+                    Int32 valueJ;
+                    if (!Int32.TryParse(GetText(this.gridDetail[(int)DETAIL_INDEX.VALUE, j].Value), out valueJ))
+                    {
+                        continue;
+                    }
+
+                    if (Int32.Parse(GetText(this.gridDetail[(int)DETAIL_INDEX.VALUE, i].Value)) == valueJ)
                     {
                         if (i != j)
                         {
@@ -731,6 +740,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 GetText(gridDetail[(int)DETAIL_INDEX.DESCRIPTION, selectedIndex].Value) == "")
             {
                 gridDetail.Rows.Remove(gridDetail.Rows[selectedIndex]);
+                return;
             }
 
 
