@@ -491,11 +491,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                         s_MethodInvoker = delegate
                                         {
                                             num_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
-                                            if (current_val > double.Parse(num_min_value.Text))
+                                            if (current_val < double.Parse(num_min_value.Text))
                                             {
                                                 num_min_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
-                                            if (current_val < double.Parse(num_max_value.Text))
+                                            if (current_val > double.Parse(num_max_value.Text))
                                             {
                                                 num_max_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
@@ -657,11 +657,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                         s_MethodInvoker = delegate
                                         {
                                             num_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
-                                            if (current_val > double.Parse(num_min_value.Text))
+                                            if (current_val < double.Parse(num_min_value.Text))
                                             {
                                                 num_min_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
-                                            if (current_val < double.Parse(num_max_value.Text))
+                                            if (current_val > double.Parse(num_max_value.Text))
                                             {
                                                 num_max_value.Text = CommonUtils.FormartValue(strScale, current_val.ToString());
                                             }
