@@ -150,7 +150,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 {
                     if (foldNo.Length > 0)
                     {
-                        dr = dtparameter.Select("FolderNo = " + foldNo);
+                        dr = dtparameter.Select("FolderNo = " + foldNo, "", DataViewRowState.OriginalRows);
                         if (dr.Length > 0)
                         {
                             dr[0].Delete();
@@ -172,7 +172,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     //更新数据
                     else
                     {
-                        dr = dtparameter.Select("FolderNo = " + foldNo);
+                        dr = dtparameter.Select("FolderNo = " + foldNo, "", DataViewRowState.OriginalRows);
                         if (dr.Length > 0)
                         {
                             dr[0]["FolderNo"] = count;
