@@ -679,7 +679,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 							dataGrid.CancelEdit();
 							return ;
 						}
-						double tt = Convert.ToDouble(temp)*scale;
+						decimal tt = Convert.ToDecimal(temp)*(decimal)scale;
 						if (tt != (long)(tt))
 						{
 							dataGrid.CurrentCell.Style.BackColor = Const.Const.BackColor.Error;

@@ -1947,7 +1947,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 if (numberType == "2")
                 {
-                    double tval = Convert.ToDouble(textval) * scale;
+                    decimal tval = Convert.ToDecimal(textval) * (decimal)scale;
                     if (tval != (long)tval)
                     {
                         this.GridDetail.CurrentCell.Style.BackColor = Const.Const.BackColor.Error;

@@ -1359,12 +1359,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             DialogResult result = openFileDialog.ShowDialog(this);
             if (result == DialogResult.OK)
             {
-                //清除原output中的数据
-                dtparameter.Rows.Clear();
-
                 DataTable dt = new ExcelUtil().OpenExcel(openFileDialog.FileName, true, "ResourceMaster");
                 if (dt != null)
                 {
+                    //清除原output中的数据
+                    dtparameter.Rows.Clear();
                     dtparameter = dt;
                 }
                 else
