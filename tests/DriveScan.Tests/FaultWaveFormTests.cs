@@ -65,6 +65,34 @@ namespace DriveScan.Tests
         }
 
         [Fact]
+        public void SavedFaultWavesHoldOnlyTheParametersWhoseWavesWereRead()
+        {
+            using (MmainForm main = new MmainForm())
+            using (FaultWaveForm form = new FaultWaveForm())
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                typeof(BaseForm).GetField("mainForm", All).SetValue(form, main);
+                DataTable pars = new DataTable("dtPar_FaultTrace");
+                pars.Columns.Add("Par", typeof(string));
+                pars.Columns.Add("Scale", typeof(string));
+                typeof(FaultWaveForm).GetField("dtPar_FaultTrace", All).SetValue(form, pars);
+                MyDataGrid trace = (MyDataGrid)Get(form, "grid_Trace");
+                trace.Rows.Add(2);
+                trace[1, 0].Value = "110.6";
+                trace[1, 1].Value = "110.7";
+                var read = new Dictionary<string, List<double>> { { "110.6", Enumerable.Range(0, 101).Select(i => (double)i).ToList() } };
+                ((Dictionary<string, Dictionary<string, List<double>>>)Get(form, "allWaveData_List"))["1"] = read;
+                string file = Path.GetTempFileName();
+                using (FileStream fs = File.Create(file))
+                {
+                    Call(form, "GetRefreshWaveData", fs, new List<string>(), new Dictionary<string, string>());
+                }
+
+                Assert.Equal("110.6=" + string.Join(" ", Enumerable.Range(0, 101)) + "$", File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
         public void WaveGroupOfTraceParameter310CarriesItsOwnNameAndUnitNot31s()
         {
             using (FaultWaveForm form = new FaultWaveForm())

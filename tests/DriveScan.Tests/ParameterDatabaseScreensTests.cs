@@ -69,10 +69,17 @@ namespace DriveScan.Tests
                 DataGridView grid = Get<DataGridView>(pm, "GridDetail");
                 grid.CurrentCell = grid[1, 0];
                 grid[2, 0].Value = "Speed";
+                grid[6, 0].Value = "2";
+                grid[9, 0].Value = "2";
+                grid.CurrentCell = grid[12, 0];
+                grid.BeginEdit(false);
+                grid.EditingControl.Text = "1.15"; // 1.15 x 100 is the whole number 115
+                Assert.Empty(Dialogs.Answer(() => grid.CurrentCell = grid[2, 0]));
                 grid[6, 0].Value = "1";
                 grid[9, 0].Value = "2";
                 grid[11, 0].Value = "100";
                 grid[12, 0].Value = "12.5";
+                Call(pm, "ParameterMaster_Activated"); // activated again before saving: the edits stay
                 Call(pm, "btnSave_Click");
             }
             DataTable saved = new HIOleDBAdapter(new HiConnection().GetConnection(cs)).Select("select ParNo, Default_v from ResourceMaster", "", "");
@@ -202,11 +209,50 @@ namespace DriveScan.Tests
                 grid.EditingControl.Text = "2";
                 grid.EndEdit();
                 grid[2, 0].Value = "38400";
+                Assert.True((bool)et.GetType().GetMethod("DetailGridChanged", Own).Invoke(et, new object[] { 0 })); // leaving the table asks first
                 Call(et, "btnDetailUpdate_Click");
 
                 Assert.Equal("38400", DBUtils.GetTableList(cs, "300").Select("item_no = 2")[0]["name"]);
                 Assert.True(grid[1, 0].ReadOnly);
             }
+        }
+
+        [Fact]
+        public void GroupCopiedOntoItselfKeepsItsParametersAndReplacedGroupsTakeTheNumbersOfTheirNewRange()
+        {
+            string cs = Database("INSERT INTO ResourceGroup (GroupNo, GroupName, rmk, ver) VALUES (5, 'Motor', '', 0), (105, 'Extra', '', 0);" +
+                "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, istable) VALUES (5501, 'A', 5, 0), (1502, 'B', 105, 0);");
+            using (ChangeGroupNoForm copy = new ChangeGroupNoForm(cs, ChangeGroupNoForm.TASK.COPY, "5"))
+            {
+                copy.Show();
+                Get<Control>(copy, "numDest").Text = "5";
+                Dialogs.Answer(() => Call(copy, "btnBegin_Click"), answer: DialogResult.OK);
+            }
+            using (ChangeGroupNoForm replace = new ChangeGroupNoForm(cs, ChangeGroupNoForm.TASK.REPLACE, "5"))
+            {
+                replace.Show();
+                Get<Control>(replace, "numDest").Text = "105";
+                Dialogs.Answer(() => Call(replace, "btnBegin_Click"));
+            }
+            DataTable saved = new HIOleDBAdapter(new HiConnection().GetConnection(cs)).Select("select ParName, GroupNo, ParNo from ResourceMaster", "", " order by ParName");
+            Assert.Equal(new[] { "A 105 1501", "B 5 5502" }, saved.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + r[2]));
+        }
+
+        [Fact]
+        public void FolderInsertedAboveOthersIsSavedWithTheOthersRenumberedUnderTheirOwnNames()
+        {
+            string cs = Database("INSERT INTO ApplicationGroup (AppType, FolderNo, FolderName) VALUES (0, 0, 'F0'), (0, 1, 'F1');");
+            using (ApplicationGroup folders = new ApplicationGroup(cs, "0"))
+            {
+                folders.Show();
+                DataGridView grid = Get<DataGridView>(folders, "dataGrid");
+                grid.CurrentCell = grid[2, 0];
+                Call(folders, "rowInsert_Click", Get<Control>(folders, "btnUp"), EventArgs.Empty);
+                grid[2, 0].Value = "New";
+                Call(folders, "btnSave_Click");
+            }
+            DataTable saved = new HIOleDBAdapter(new HiConnection().GetConnection(cs)).Select("select FolderName from ApplicationGroup", "", " order by FolderNo");
+            Assert.Equal(new object[] { "New", "F0", "F1" }, saved.Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         [Fact]

@@ -115,12 +115,14 @@ namespace DriveScan.Tests
         }
 
         [Fact]
-        public void OfflineFileWithShortChannelLineIsRefused()
+        public void OfflineFileWithShortChannelLineOrAnItemMissingFromItsTableIsRefused()
         {
-            using (WaveFormTrace f = new WaveFormTrace())
+            using (MmainForm main = new MmainForm())
+            using (WaveFormTrace f = Open(main))
             {
                 List<string[]>[] ch;
                 Assert.False(Parse(f, "ChName=CHN_0,ChPar=9901,ChCOLOR=#FF0000\n", out ch));
+                Assert.False(Parse(f, string.Format(Channel, 0).Replace("ChLOAD=1", "ChLOAD=2"), out ch));
             }
         }
 
