@@ -107,10 +107,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     icurrentRow = 9932 + iRow;
                     strValue = icurrentRow.ToString();
                 }
-                string strMax = DParameter[iRow][strValue][0];
-                string strMin = DParameter[iRow][strValue][2];
-                string strType = DParameter[iRow][strValue][1];
-                CommonUtils.GridKeyPress(e, strType, strMin, strMax, grdSource, (DataGridViewTextBoxEditingControl)sender);
+                string strType = DParameter[iRow][strValue][0];
+                string strMode = DParameter[iRow][strValue][2];
+                string strScale = DParameter[iRow][strValue][1];
+                CommonUtils.GridKeyPress(e, strScale, strMode, strType, grdSource, (DataGridViewTextBoxEditingControl)sender);
             }
         }
 
@@ -850,7 +850,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 string strMaxValue = DParameter[fieldRow][strValue][4];
                 string strMinValue = DParameter[fieldRow][strValue][3];
                 string strType = DParameter[fieldRow][strValue][0];
-                string strSclae = DParameter[fieldRow][strValue][2];
+                string strMode = DParameter[fieldRow][strValue][2];
 
                 if (strValue1.Length == 0)
                 {
@@ -858,9 +858,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     return;
                 }
                 #region//new
-                CommonUtils.NumberConvertor(ref strValue1, strSclae, strType);
-                CommonUtils.NumberConvertor(ref strMinValue, strSclae, strType);
-                CommonUtils.NumberConvertor(ref strMaxValue, strSclae, strType);
+                CommonUtils.NumberConvertor(ref strValue1, strMode, strType);
+                CommonUtils.NumberConvertor(ref strMinValue, strMode, strType);
+                CommonUtils.NumberConvertor(ref strMaxValue, strMode, strType);
                 if (double.Parse(strMinValue) > double.Parse(strValue1) || double.Parse(strMaxValue) < double.Parse(strValue1))
                 {
                     MessageBoxUtils.ShowErrMsg("UE10015", new string[] { strMinValue,strMaxValue });

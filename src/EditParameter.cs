@@ -122,11 +122,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         protected override void EditingControl_KeyPress(Object sender, KeyPressEventArgs e)
         {
             var _TextBox = sender as DataGridViewTextBoxEditingControl;
-            var _strAddrHigh = GetCellText(GridDetail[(int)PARAM_INDEX.TYPE, GridDetail.CurrentCell.RowIndex].Value);
-            var _str_type = GetCellText(GridDetail[(int)PARAM_INDEX.SCALE, GridDetail.CurrentCell.RowIndex].Value);
+            var _strType = GetCellText(GridDetail[(int)PARAM_INDEX.TYPE, GridDetail.CurrentCell.RowIndex].Value);
+            var _strScale = GetCellText(GridDetail[(int)PARAM_INDEX.SCALE, GridDetail.CurrentCell.RowIndex].Value);
             var _strParaMode = GetCellText(GridDetail[(int)PARAM_INDEX.MODE, GridDetail.CurrentCell.RowIndex].Value);
             GridDetail.EndEdit();
-            CommonUtils.GridKeyPress(e, _str_type, _strParaMode, _strAddrHigh, GridDetail, _TextBox);
+            CommonUtils.GridKeyPress(e, _strScale, _strParaMode, _strType, GridDetail, _TextBox);
 
         }
 
