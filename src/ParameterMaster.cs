@@ -217,20 +217,20 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             DataGridViewTextBoxEditingControl dataGridViewTextBoxEditingControl =
                 sender as DataGridViewTextBoxEditingControl;
-            string cellText = GetCellText(GridDetail[7, GridDetail.CurrentCell.RowIndex].Value);
-            string cellText2 = GetCellText(GridDetail[6, GridDetail.CurrentCell.RowIndex].Value);
-            string cellText3 = GetCellText(GridDetail[9, GridDetail.CurrentCell.RowIndex].Value);
+            string typeText = GetCellText(GridDetail[7, GridDetail.CurrentCell.RowIndex].Value);
+            string scaleText = GetCellText(GridDetail[6, GridDetail.CurrentCell.RowIndex].Value);
+            string modeText = GetCellText(GridDetail[9, GridDetail.CurrentCell.RowIndex].Value);
             GridDetail.EndEdit();
             GetCellText(GridDetail.CurrentCell.Value);
             _ = GridDetail.CurrentCell.ColumnIndex;
             int rowIndex = GridDetail.CurrentCell.RowIndex;
             double scale = 1.0;
-            CommonUtils.GetScale(cellText2, ref scale);
+            CommonUtils.GetScale(scaleText, ref scale);
             if (!Convert.ToBoolean(GridDetail[3, rowIndex].Value.ToString()) &&
                 (GridDetail.CurrentCell.ColumnIndex == 10 || GridDetail.CurrentCell.ColumnIndex == 11 ||
                  GridDetail.CurrentCell.ColumnIndex == 12))
             {
-                CommonUtils.GridKeyPress(e, cellText2, cellText3, cellText, GridDetail, dataGridViewTextBoxEditingControl);
+                CommonUtils.GridKeyPress(e, scaleText, modeText, typeText, GridDetail, dataGridViewTextBoxEditingControl);
             }
         }
 
@@ -249,7 +249,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             GridGroup.SelectionChanged -= GridGroup_SelectionChanged;
             GridGroup.Rows.Clear();
-            bool flag = false;
+            bool currentGroupFound = false;
             for (int i = 0; i < dtGroup.Rows.Count; i++)
             {
                 GridGroup.Rows.Add();
@@ -260,11 +260,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 if (currentGroupNo == dtGroup.Rows[i]["GroupNo"].ToString())
                 {
                     GridGroup.CurrentCell = GridGroup[0, i];
-                    flag = true;
+                    currentGroupFound = true;
                 }
             }
 
-            if (!flag && GridGroup.RowCount > 0)
+            if (!currentGroupFound && GridGroup.RowCount > 0)
             {
                 currentGroupNo = GridGroup[2, 0].Value.ToString();
             }
@@ -315,7 +315,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             GridDetail.EndEdit();
             string text = "";
             tableNoList.Clear();
-            double num = 0.0;
+            double scaleFactor = 0.0;
             for (int i = 0; i < dtparameter.Rows.Count; i++)
             {
                 GridDetail.Rows.Add();
@@ -324,8 +324,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 dataGridViewRow.Cells[16].Value = dtparameter.Rows[i]["Seq"].ToString();
                 string parNo = dtparameter.Rows[i]["ParNo"].ToString();
                 parNo = CommonUtils.AddressConvertToParameteer(parNo);
-                string[] array = parNo.Split('.');
-                dataGridViewRow.Cells[1].Value = array[1];
+                string[] parNoParts = parNo.Split('.');
+                dataGridViewRow.Cells[1].Value = parNoParts[1];
                 dataGridViewRow.Cells[1].Style.BackColor = Const.Const.BackColor.ReadOnly;
                 dataGridViewRow.Cells[1].ReadOnly = true;
                 dataGridViewRow.Cells[2].Value = dtparameter.Rows[i][mainForm.Language_Lib.sParName].ToString();
@@ -334,7 +334,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 dataGridViewRow.Cells[5].Value = dtparameter.Rows[i]["table_no"].ToString();
                 string mode;
                 string scale;
-                DataGridViewTextBoxCell dataGridViewTextBoxCell2;
+                DataGridViewTextBoxCell textBoxCell;
                 if (Convert.ToBoolean(dtparameter.Rows[i]["istable"].ToString()))
                 {
                     text = dtparameter.Rows[i]["table_no"].ToString();
@@ -344,16 +344,16 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         tableNoList.Add(text, tableList);
                     }
 
-                    DataTable dataTable = tableNoList[text].Clone();
-                    foreach (DataRow dataRow in tableNoList[text].Rows)
+                    DataTable tableItems = tableNoList[text].Clone();
+                    foreach (DataRow itemRow in tableNoList[text].Rows)
                     {
-                        dataTable.Rows.Add(dataRow.ItemArray);
+                        tableItems.Rows.Add(itemRow.ItemArray);
                     }
 
                     DataGridViewComboBoxCell dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
-                    ComboBindComboCell(dataTable, "item_no", mainForm.Language_Lib.sname, dataGridViewComboBoxCell, isRequired: true);
+                    ComboBindComboCell(tableItems, "item_no", mainForm.Language_Lib.sname, dataGridViewComboBoxCell, isRequired: true);
                     if (dtparameter.Rows[i]["Default_v"].ToString() != "" &&
-                        dataTable.Select($"item_no ={dtparameter.Rows[i]["Default_v"]}").Length > 0)
+                        tableItems.Select($"item_no ={dtparameter.Rows[i]["Default_v"]}").Length > 0)
                     {
                         dataGridViewComboBoxCell.Value = dtparameter.Rows[i]["Default_v"].ToString();
                     }
@@ -380,8 +380,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     mode = dtparameter.Rows[i]["Mode"].ToString();
                     string type = dtparameter.Rows[i]["type"].ToString();
                     scale = dtparameter.Rows[i]["Scale"].ToString();
-                    dataGridViewTextBoxCell2 = new DataGridViewTextBoxCell();
-                    dataGridViewRow.Cells[12] = dataGridViewTextBoxCell2;
+                    textBoxCell = new DataGridViewTextBoxCell();
+                    dataGridViewRow.Cells[12] = textBoxCell;
                     text = dtparameter.Rows[i]["Min_v"].ToString();
                     CommonUtils.NumberInvertor(ref text, mode, type);
                     dataGridViewRow.Cells[10].Value =
@@ -394,14 +394,14 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     CommonUtils.NumberInvertor(ref text, mode, type);
                     if (mode == "2")
                     {
-                        CommonUtils.GetScale(scale, ref num);
-                        text = (double.Parse(text) / num).ToString();
+                        CommonUtils.GetScale(scale, ref scaleFactor);
+                        text = (double.Parse(text) / scaleFactor).ToString();
                     }
 
                     dataGridViewRow.Cells[12].Value =
                         CommonUtils.FormartValue(dtparameter.Rows[i]["scale"].ToString(), text);
-                    dataGridViewTextBoxCell2 = new DataGridViewTextBoxCell();
-                    dataGridViewRow.Cells[4] = dataGridViewTextBoxCell2;
+                    textBoxCell = new DataGridViewTextBoxCell();
+                    dataGridViewRow.Cells[4] = textBoxCell;
                     GridDetail[6, i].ReadOnly = false;
                     GridDetail[6, i].Style.BackColor = Const.Const.BackColor.Default;
                     GridDetail[7, i].ReadOnly = false;
@@ -440,41 +440,41 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         private void ComboBindColumn(DataTable dtGroup, string value, string name, int colIndex, bool isRequired)
         {
-            DataTable dataTable = new DataTable();
-            dataTable.Columns.Add("value");
-            dataTable.Columns.Add("name");
+            DataTable comboItems = new DataTable();
+            comboItems.Columns.Add("value");
+            comboItems.Columns.Add("name");
             if (!isRequired)
             {
-                dataTable.Rows.Add("", "");
+                comboItems.Rows.Add("", "");
             }
 
-            int num = GridDetail.Columns[12].Width;
-            int num2 = 0;
+            int defaultColumnWidth = GridDetail.Columns[12].Width;
+            int maxNameWidth = 0;
 
             for (int i = 0; i < dtGroup.Rows.Count; i++)
             {
-                DataRow dataRow = dataTable.NewRow();
-                dataRow["value"] = dtGroup.Rows[i][value].ToString();
-                dataRow["name"] = dtGroup.Rows[i][name].ToString();
-                if (dataRow["name"].ToString().Length > num2)
+                DataRow itemRow = comboItems.NewRow();
+                itemRow["value"] = dtGroup.Rows[i][value].ToString();
+                itemRow["name"] = dtGroup.Rows[i][name].ToString();
+                if (itemRow["name"].ToString().Length > maxNameWidth)
                 {
-                    num2 = dataRow["name"].ToString().Length;
+                    maxNameWidth = itemRow["name"].ToString().Length;
                 }
 
-                dataTable.Rows.Add(dataRow);
+                comboItems.Rows.Add(itemRow);
             }
 
-            num2 *= 8;
-            if (num > num2)
+            maxNameWidth *= 8;
+            if (defaultColumnWidth > maxNameWidth)
             {
-                ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DropDownWidth = num;
+                ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DropDownWidth = defaultColumnWidth;
             }
             else
             {
-                ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DropDownWidth = num2;
+                ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DropDownWidth = maxNameWidth;
             }
 
-            ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DataSource = dataTable;
+            ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DataSource = comboItems;
             ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).DisplayMember = "name";
             ((DataGridViewComboBoxColumn)GridDetail.Columns[colIndex]).ValueMember = "value";
         }
@@ -482,44 +482,44 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         private void ComboBindComboCell(DataTable dtGroup, string value, string name, DataGridViewComboBoxCell cellComboBox,
             bool isRequired)
         {
-            DataTable dataTable = new DataTable();
-            dataTable.Columns.Add("value");
-            dataTable.Columns.Add("name");
+            DataTable comboItems = new DataTable();
+            comboItems.Columns.Add("value");
+            comboItems.Columns.Add("name");
             if (!isRequired)
             {
-                dataTable.Rows.Add("", "");
+                comboItems.Rows.Add("", "");
             }
 
-            int num = GridDetail.Columns[12].Width;
-            int num2 = 0;
+            int defaultColumnWidth = GridDetail.Columns[12].Width;
+            int maxNameWidth = 0;
 
-            DataRow dataRow;
+            DataRow itemRow;
             for (int i = 0; i < dtGroup.Rows.Count; i++)
             {
-                dataRow = dataTable.NewRow();
-                dataRow["value"] = dtGroup.Rows[i][value].ToString();
-                dataRow["name"] = dtGroup.Rows[i][name].ToString();
-                if (dataRow["name"].ToString().Length > num2)
+                itemRow = comboItems.NewRow();
+                itemRow["value"] = dtGroup.Rows[i][value].ToString();
+                itemRow["name"] = dtGroup.Rows[i][name].ToString();
+                if (itemRow["name"].ToString().Length > maxNameWidth)
                 {
-                    num2 = dataRow["name"].ToString().Length;
+                    maxNameWidth = itemRow["name"].ToString().Length;
                 }
 
-                dataTable.Rows.Add(dataRow);
+                comboItems.Rows.Add(itemRow);
             }
 
-            num2 *= 8;
-            if (num > num2)
+            maxNameWidth *= 8;
+            if (defaultColumnWidth > maxNameWidth)
             {
-                cellComboBox.DropDownWidth = num;
+                cellComboBox.DropDownWidth = defaultColumnWidth;
             }
             else
             {
-                cellComboBox.DropDownWidth = num2;
+                cellComboBox.DropDownWidth = maxNameWidth;
             }
 
             cellComboBox.DisplayMember = "name";
             cellComboBox.ValueMember = "value";
-            cellComboBox.DataSource = dataTable;
+            cellComboBox.DataSource = comboItems;
         }
 
         private void GridGroup_SelectionChanged(object sender, EventArgs e)
@@ -548,21 +548,21 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             }
 
             Cursor = Cursors.WaitCursor;
-            string cellText = GetCellText(GridGroup.Rows[GridGroup.CurrentCell.RowIndex].Cells[2].Value);
-            strWhere = " where a.GroupNo = " + cellText;
-            currentGroupNo = cellText;
+            string groupNo = GetCellText(GridGroup.Rows[GridGroup.CurrentCell.RowIndex].Cells[2].Value);
+            strWhere = " where a.GroupNo = " + groupNo;
+            currentGroupNo = groupNo;
             GetResourcePar(strWhere);
             Cursor = Cursors.Default;
         }
 
         private bool IsChanged()
         {
-            DataRow[] array = null;
-            string cellText = "";
-            string cellText2 = "";
-            string cellText3 = "";
+            DataRow[] savedRows = null;
+            string typeText = "";
+            string modeText = "";
+            string scaleText = "";
             double scale = 0.0;
-            string text = "";
+            string valueText = "";
             for (int i = 0; i < GridDetail.RowCount; i++)
             {
                 if (Convert.ToBoolean(GridDetail[0, i].Value.ToString()))
@@ -575,56 +575,56 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     return true;
                 }
 
-                string cellText4 = GetCellText(GridDetail[16, i].Value);
-                array = dtparameter.Select("Seq=" + cellText4);
-                if (array.Length == 0)
+                string seqText = GetCellText(GridDetail[16, i].Value);
+                savedRows = dtparameter.Select("Seq=" + seqText);
+                if (savedRows.Length == 0)
                 {
                     return true;
                 }
 
-                if (array[0][mainForm.Language_Lib.sParName].ToString() != GetCellText(GridDetail[2, i].Value) ||
-                    array[0]["istable"].ToString() != GetCellText(GridDetail[3, i].Value) ||
-                    array[0]["table_no"].ToString() != GetCellText(GridDetail[5, i].Value) ||
-                    array[0]["scale"].ToString() != GetCellText(GridDetail[6, i].Value) ||
-                    array[0]["type"].ToString() != GetCellText(GridDetail[7, i].Value) ||
-                    array[0]["Unit"].ToString() != GetCellText(GridDetail[8, i].Value) ||
-                    array[0]["Mode"].ToString() != GetCellText(GridDetail[9, i].Value) ||
-                    array[0]["AccessLvl"].ToString() != GetCellText(GridDetail[13, i].Value) ||
-                    array[0]["Online"].ToString() != GetCellText(GridDetail[14, i].Value) ||
-                    array[0]["ReadOnly"].ToString() != GetCellText(GridDetail[15, i].Value))
+                if (savedRows[0][mainForm.Language_Lib.sParName].ToString() != GetCellText(GridDetail[2, i].Value) ||
+                    savedRows[0]["istable"].ToString() != GetCellText(GridDetail[3, i].Value) ||
+                    savedRows[0]["table_no"].ToString() != GetCellText(GridDetail[5, i].Value) ||
+                    savedRows[0]["scale"].ToString() != GetCellText(GridDetail[6, i].Value) ||
+                    savedRows[0]["type"].ToString() != GetCellText(GridDetail[7, i].Value) ||
+                    savedRows[0]["Unit"].ToString() != GetCellText(GridDetail[8, i].Value) ||
+                    savedRows[0]["Mode"].ToString() != GetCellText(GridDetail[9, i].Value) ||
+                    savedRows[0]["AccessLvl"].ToString() != GetCellText(GridDetail[13, i].Value) ||
+                    savedRows[0]["Online"].ToString() != GetCellText(GridDetail[14, i].Value) ||
+                    savedRows[0]["ReadOnly"].ToString() != GetCellText(GridDetail[15, i].Value))
                 {
                     return true;
                 }
 
-                cellText = GetCellText(GridDetail[7, i].Value);
-                cellText2 = GetCellText(GridDetail[9, i].Value);
-                cellText3 = GetCellText(GridDetail[6, i].Value);
+                typeText = GetCellText(GridDetail[7, i].Value);
+                modeText = GetCellText(GridDetail[9, i].Value);
+                scaleText = GetCellText(GridDetail[6, i].Value);
                 if (!Convert.ToBoolean(GetCellText(GridDetail[3, i].Value)))
                 {
-                    text = GetCellText(GridDetail[10, i].Value);
-                    CommonUtils.NumberConvertor(ref text, cellText2, cellText);
-                    if (!Compare(text, array[0]["Min_v"].ToString(), cellText2))
+                    valueText = GetCellText(GridDetail[10, i].Value);
+                    CommonUtils.NumberConvertor(ref valueText, modeText, typeText);
+                    if (!Compare(valueText, savedRows[0]["Min_v"].ToString(), modeText))
                     {
                         return true;
                     }
 
-                    text = GetCellText(GridDetail[11, i].Value);
-                    CommonUtils.NumberConvertor(ref text, cellText2, cellText);
-                    if (!Compare(text, array[0]["Max_v"].ToString(), cellText2))
+                    valueText = GetCellText(GridDetail[11, i].Value);
+                    CommonUtils.NumberConvertor(ref valueText, modeText, typeText);
+                    if (!Compare(valueText, savedRows[0]["Max_v"].ToString(), modeText))
                     {
                         return true;
                     }
                 }
 
-                text = GetCellText(GridDetail[12, i].Value);
-                CommonUtils.NumberConvertor(ref text, cellText2, cellText);
-                if (cellText2 == "2" && text.Length != 0)
+                valueText = GetCellText(GridDetail[12, i].Value);
+                CommonUtils.NumberConvertor(ref valueText, modeText, typeText);
+                if (modeText == "2" && valueText.Length != 0)
                 {
-                    CommonUtils.GetScale(cellText3, ref scale);
-                    text = (double.Parse(text) * scale).ToString();
+                    CommonUtils.GetScale(scaleText, ref scale);
+                    valueText = (double.Parse(valueText) * scale).ToString();
                 }
 
-                if (!Compare(text, array[0]["Default_v"].ToString(), cellText2))
+                if (!Compare(valueText, savedRows[0]["Default_v"].ToString(), modeText))
                 {
                     return true;
                 }
@@ -672,10 +672,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             if (e.ColumnIndex == 3 && e.RowIndex != -1)
             {
-                bool flag =
+                bool isTableChecked =
                     Convert.ToBoolean(((DataGridViewCheckBoxCell)GridDetail[e.ColumnIndex, e.RowIndex])
                         .EditedFormattedValue);
-                if (flag)
+                if (isTableChecked)
                 {
                     GridDetail[9, e.RowIndex].ReadOnly = true;
                     GridDetail[9, e.RowIndex].Style.BackColor = Const.Const.BackColor.ReadOnly;
@@ -821,8 +821,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             int i;
             DataGridViewButtonCell dataGridViewButtonCell;
-            DataTable dataTable;
-            DataTable dataTable2;
+            DataTable sourceItems;
+            DataTable copiedItems;
             DataGridViewComboBoxCell dataGridViewComboBoxCell;
             if (this.selectedRows.Count == 1)
             {
@@ -836,15 +836,15 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         selectedRows[i].Cells[4] = dataGridViewButtonCell;
                         selectedRows[i].Cells[4].Value = this.selectedRows[0].Cells[4].Value;
                         selectedRows[i].Cells[5].Value = this.selectedRows[0].Cells[5].Value;
-                        dataTable = (DataTable)((DataGridViewComboBoxCell)this.selectedRows[0].Cells[12]).DataSource;
-                        dataTable2 = dataTable.Clone();
-                        foreach (DataRow dataRow in dataTable.Rows)
+                        sourceItems = (DataTable)((DataGridViewComboBoxCell)this.selectedRows[0].Cells[12]).DataSource;
+                        copiedItems = sourceItems.Clone();
+                        foreach (DataRow itemRow in sourceItems.Rows)
                         {
-                            dataTable2.Rows.Add(dataRow.ItemArray);
+                            copiedItems.Rows.Add(itemRow.ItemArray);
                         }
 
                         dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
-                        dataGridViewComboBoxCell.DataSource = dataTable2;
+                        dataGridViewComboBoxCell.DataSource = copiedItems;
                         dataGridViewComboBoxCell.DisplayMember = "name";
                         dataGridViewComboBoxCell.ValueMember = "value";
                         selectedRows[i].Cells[12] = dataGridViewComboBoxCell;
@@ -881,8 +881,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 return;
             }
 
-            int num = selectedRows.Count > this.selectedRows.Count ? this.selectedRows.Count : selectedRows.Count;
-            for (i = 0; i < num; i++)
+            int pasteCount = selectedRows.Count > this.selectedRows.Count ? this.selectedRows.Count : selectedRows.Count;
+            for (i = 0; i < pasteCount; i++)
             {
                 selectedRows[i].Cells[2].Value = this.selectedRows[i].Cells[2].Value;
                 selectedRows[i].Cells[3].Value = this.selectedRows[i].Cells[3].Value;
@@ -892,15 +892,15 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     selectedRows[i].Cells[4] = dataGridViewButtonCell;
                     selectedRows[i].Cells[4].Value = this.selectedRows[i].Cells[4].Value;
                     selectedRows[i].Cells[5].Value = this.selectedRows[i].Cells[5].Value;
-                    dataTable = (DataTable)((DataGridViewComboBoxCell)this.selectedRows[i].Cells[12]).DataSource;
-                    dataTable2 = dataTable.Clone();
-                    foreach (DataRow dataRow2 in dataTable.Rows)
+                    sourceItems = (DataTable)((DataGridViewComboBoxCell)this.selectedRows[i].Cells[12]).DataSource;
+                    copiedItems = sourceItems.Clone();
+                    foreach (DataRow itemRow in sourceItems.Rows)
                     {
-                        dataTable2.Rows.Add(dataRow2.ItemArray);
+                        copiedItems.Rows.Add(itemRow.ItemArray);
                     }
 
                     dataGridViewComboBoxCell = new DataGridViewComboBoxCell();
-                    dataGridViewComboBoxCell.DataSource = dataTable2;
+                    dataGridViewComboBoxCell.DataSource = copiedItems;
                     dataGridViewComboBoxCell.DisplayMember = "name";
                     dataGridViewComboBoxCell.ValueMember = "value";
                     selectedRows[i].Cells[12] = dataGridViewComboBoxCell;
@@ -940,46 +940,46 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
             int rowIndex = GridDetail.CurrentCell.RowIndex;
             int columnIndex = GridDetail.CurrentCell.ColumnIndex;
-            string cellText = GetCellText(GridDetail[10, rowIndex].Value);
-            string cellText2 = GetCellText(GridDetail[11, rowIndex].Value);
-            string cellText3 = GetCellText(GridDetail[12, rowIndex].Value);
+            string minText = GetCellText(GridDetail[10, rowIndex].Value);
+            string maxText = GetCellText(GridDetail[11, rowIndex].Value);
+            string defaultText = GetCellText(GridDetail[12, rowIndex].Value);
             GetCellText(GridDetail[7, rowIndex].Value);
             GetCellText(GridDetail[6, rowIndex].Value);
             if (e.ColumnIndex == 11)
             {
-                cellText2 = GetCellText(e.FormattedValue);
-                if (cellText2 == "-")
+                maxText = GetCellText(e.FormattedValue);
+                if (maxText == "-")
                 {
-                    cellText2 = "0";
+                    maxText = "0";
                 }
             }
             else if (e.ColumnIndex == 10)
             {
-                cellText = GetCellText(e.FormattedValue);
-                if (cellText == "-")
+                minText = GetCellText(e.FormattedValue);
+                if (minText == "-")
                 {
-                    cellText = "0";
+                    minText = "0";
                 }
             }
             else if (e.ColumnIndex == 12)
             {
-                cellText3 = GetCellText(e.FormattedValue);
-                if (cellText3 == "-")
+                defaultText = GetCellText(e.FormattedValue);
+                if (defaultText == "-")
                 {
-                    cellText3 = "0";
+                    defaultText = "0";
                 }
             }
 
             double scale = 1.0;
-            string cellText4 = GetCellText(GridDetail[6, rowIndex].Value);
-            CommonUtils.GetScale(cellText4, ref scale);
-            string cellText5 = GetCellText(GridDetail[9, rowIndex].Value);
-            if (cellText5 == "2")
+            string scaleText = GetCellText(GridDetail[6, rowIndex].Value);
+            CommonUtils.GetScale(scaleText, ref scale);
+            string modeText = GetCellText(GridDetail[9, rowIndex].Value);
+            if (modeText == "2")
             {
-                if (cellText.Length > 0)
+                if (minText.Length > 0)
                 {
-                    decimal d = Convert.ToDecimal(cellText) * (decimal)scale;
-                    if (d != (long)d)
+                    decimal scaledMin = Convert.ToDecimal(minText) * (decimal)scale;
+                    if (scaledMin != (long)scaledMin)
                     {
                         GridDetail[10, rowIndex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sMin, mainForm.Language_Lib.sScale);
@@ -990,10 +990,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     }
                 }
 
-                if (cellText2.Length > 0)
+                if (maxText.Length > 0)
                 {
-                    decimal num = Convert.ToDecimal(cellText2) * (decimal)scale;
-                    if (num != (long)num)
+                    decimal scaledMax = Convert.ToDecimal(maxText) * (decimal)scale;
+                    if (scaledMax != (long)scaledMax)
                     {
                         GridDetail[11, rowIndex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sMax, mainForm.Language_Lib.sScale);
@@ -1004,10 +1004,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     }
                 }
 
-                if (cellText3.Length > 0)
+                if (defaultText.Length > 0)
                 {
-                    decimal num2 = Convert.ToDecimal(cellText3) * (decimal)scale;
-                    if (num2 != (long)num2)
+                    decimal scaledDefault = Convert.ToDecimal(defaultText) * (decimal)scale;
+                    if (scaledDefault != (long)scaledDefault)
                     {
                         GridDetail[12, rowIndex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sDefault, mainForm.Language_Lib.sScale);
@@ -1052,8 +1052,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     continue;
                 }
 
-                DataRow[] array = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
-                array[0].Delete();
+                DataRow[] savedRows = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
+                savedRows[0].Delete();
             }
         }
 
@@ -1135,23 +1135,23 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         private void EditUpdateData()
         {
-            int num = 0;
-            string cellText = "";
-            string cellText2 = "";
-            string cellText3 = "";
-            string cellText4 = "";
-            string cellText5 = "";
-            string cellText6 = "";
-            string cellText7 = "";
-            string cellText8 = "";
+            int parIndex = 0;
+            string defaultText = "";
+            string minText = "";
+            string maxText = "";
+            string scaleText = "";
+            string typeText = "";
+            string modeText = "";
+            string unitText = "";
+            string accessLevelText = "";
             for (int i = 0; i < GridDetail.RowCount; i++)
             {
                 if (Convert.ToBoolean(GridDetail[0, i].Value.ToString()))
                 {
                     if (GetCellText(GridDetail[1, i].Value).Length > 0)
                     {
-                        DataRow[] array = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
-                        array[0].Delete();
+                        DataRow[] savedRows = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
+                        savedRows[0].Delete();
                     }
 
                     continue;
@@ -1159,281 +1159,281 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                 if (GetCellText(GridDetail[16, i].Value).Length > 0)
                 {
-                    DataRow[] array2 = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
-                    array2[0]["ParNo"] =
-                        CommonUtils.ParameterConvertTOAddress(currentGroupNo + "." + num);
-                    array2[0]["GroupNo"] = currentGroupNo;
-                    array2[0][mainForm.Language_Lib.sParName] = GetCellText(GridDetail[2, i].Value);
-                    array2[0]["istable"] = GetCellText(GridDetail[3, i].Value);
+                    DataRow[] savedRows = dtparameter.Select("Seq=" + GetCellText(GridDetail[16, i].Value));
+                    savedRows[0]["ParNo"] =
+                        CommonUtils.ParameterConvertTOAddress(currentGroupNo + "." + parIndex);
+                    savedRows[0]["GroupNo"] = currentGroupNo;
+                    savedRows[0][mainForm.Language_Lib.sParName] = GetCellText(GridDetail[2, i].Value);
+                    savedRows[0]["istable"] = GetCellText(GridDetail[3, i].Value);
                     if (Convert.ToBoolean(GetCellText(GridDetail[3, i].Value)))
                     {
-                        array2[0]["table_no"] = GetCellText(GridDetail[5, i].Value);
-                        array2[0]["Default_v"] = GetCellText(GridDetail[12, i].Value);
-                        cellText4 = GetCellText(GridDetail[6, i].Value);
-                        if (cellText4.Length == 0)
+                        savedRows[0]["table_no"] = GetCellText(GridDetail[5, i].Value);
+                        savedRows[0]["Default_v"] = GetCellText(GridDetail[12, i].Value);
+                        scaleText = GetCellText(GridDetail[6, i].Value);
+                        if (scaleText.Length == 0)
                         {
-                            array2[0]["scale"] = DBNull.Value;
+                            savedRows[0]["scale"] = DBNull.Value;
                         }
                         else
                         {
-                            array2[0]["scale"] = cellText4;
+                            savedRows[0]["scale"] = scaleText;
                         }
 
-                        cellText5 = GetCellText(GridDetail[7, i].Value);
-                        if (cellText5.Length == 0)
+                        typeText = GetCellText(GridDetail[7, i].Value);
+                        if (typeText.Length == 0)
                         {
-                            array2[0]["type"] = DBNull.Value;
+                            savedRows[0]["type"] = DBNull.Value;
                         }
                         else
                         {
-                            array2[0]["type"] = cellText5;
+                            savedRows[0]["type"] = typeText;
                         }
 
-                        cellText7 = GetCellText(GridDetail[8, i].Value);
-                        if (cellText7.Length == 0)
+                        unitText = GetCellText(GridDetail[8, i].Value);
+                        if (unitText.Length == 0)
                         {
-                            array2[0]["Unit"] = DBNull.Value;
+                            savedRows[0]["Unit"] = DBNull.Value;
                         }
                         else
                         {
-                            array2[0]["Unit"] = cellText7;
+                            savedRows[0]["Unit"] = unitText;
                         }
 
-                        cellText6 = GetCellText(GridDetail[9, i].Value);
-                        if (cellText6.Length == 0)
+                        modeText = GetCellText(GridDetail[9, i].Value);
+                        if (modeText.Length == 0)
                         {
-                            array2[0]["Mode"] = DBNull.Value;
+                            savedRows[0]["Mode"] = DBNull.Value;
                         }
                         else
                         {
-                            array2[0]["Mode"] = cellText6;
+                            savedRows[0]["Mode"] = modeText;
                         }
 
-                        cellText2 = GetCellText(GridDetail[10, i].Value);
-                        if (cellText2.Length == 0)
+                        minText = GetCellText(GridDetail[10, i].Value);
+                        if (minText.Length == 0)
                         {
-                            cellText2 = "";
+                            minText = "";
                         }
 
-                        cellText3 = GetCellText(GridDetail[11, i].Value);
-                        if (cellText3.Length == 0)
+                        maxText = GetCellText(GridDetail[11, i].Value);
+                        if (maxText.Length == 0)
                         {
-                            cellText3 = "";
+                            maxText = "";
                         }
 
-                        array2[0]["Min_v"] = cellText2;
-                        array2[0]["Max_v"] = cellText3;
+                        savedRows[0]["Min_v"] = minText;
+                        savedRows[0]["Max_v"] = maxText;
                     }
                     else
                     {
-                        array2[0]["table_no"] = DBNull.Value;
-                        cellText4 = GetCellText(GridDetail[6, i].Value);
-                        if (cellText4.Length == 0)
+                        savedRows[0]["table_no"] = DBNull.Value;
+                        scaleText = GetCellText(GridDetail[6, i].Value);
+                        if (scaleText.Length == 0)
                         {
-                            cellText4 = "0";
+                            scaleText = "0";
                         }
 
-                        array2[0]["scale"] = cellText4;
-                        cellText5 = GetCellText(GridDetail[7, i].Value);
-                        if (cellText5.Length == 0)
+                        savedRows[0]["scale"] = scaleText;
+                        typeText = GetCellText(GridDetail[7, i].Value);
+                        if (typeText.Length == 0)
                         {
-                            cellText5 = "0";
+                            typeText = "0";
                         }
 
-                        array2[0]["type"] = cellText5;
-                        cellText7 = GetCellText(GridDetail[8, i].Value);
-                        if (cellText7.Length == 0)
+                        savedRows[0]["type"] = typeText;
+                        unitText = GetCellText(GridDetail[8, i].Value);
+                        if (unitText.Length == 0)
                         {
-                            cellText7 = "0";
+                            unitText = "0";
                         }
 
-                        array2[0]["Unit"] = cellText7;
-                        cellText6 = GetCellText(GridDetail[9, i].Value);
-                        if (cellText6.Length == 0)
+                        savedRows[0]["Unit"] = unitText;
+                        modeText = GetCellText(GridDetail[9, i].Value);
+                        if (modeText.Length == 0)
                         {
-                            cellText6 = "2";
+                            modeText = "2";
                         }
 
-                        if (cellText6 != "2")
+                        if (modeText != "2")
                         {
-                            cellText4 = "0";
+                            scaleText = "0";
                         }
 
-                        array2[0]["scale"] = cellText4;
-                        array2[0]["Mode"] = cellText6;
-                        cellText2 = GetCellText(GridDetail[10, i].Value);
-                        if (cellText2.Length == 0)
+                        savedRows[0]["scale"] = scaleText;
+                        savedRows[0]["Mode"] = modeText;
+                        minText = GetCellText(GridDetail[10, i].Value);
+                        if (minText.Length == 0)
                         {
-                            cellText2 = "0";
+                            minText = "0";
                         }
 
-                        cellText3 = GetCellText(GridDetail[11, i].Value);
-                        if (cellText3.Length == 0)
+                        maxText = GetCellText(GridDetail[11, i].Value);
+                        if (maxText.Length == 0)
                         {
-                            cellText3 = "0";
+                            maxText = "0";
                         }
 
-                        cellText = GetCellText(GridDetail[12, i].Value);
-                        if (cellText.Length == 0)
+                        defaultText = GetCellText(GridDetail[12, i].Value);
+                        if (defaultText.Length == 0)
                         {
-                            cellText = "0";
+                            defaultText = "0";
                         }
 
-                        CommonUtils.NumberConvertor(ref cellText2, cellText6, cellText5);
-                        CommonUtils.NumberConvertor(ref cellText3, cellText6, cellText5);
-                        CommonUtils.NumberConvertor(ref cellText, cellText6, cellText5);
-                        array2[0]["Min_v"] = cellText2;
-                        array2[0]["Max_v"] = cellText3;
+                        CommonUtils.NumberConvertor(ref minText, modeText, typeText);
+                        CommonUtils.NumberConvertor(ref maxText, modeText, typeText);
+                        CommonUtils.NumberConvertor(ref defaultText, modeText, typeText);
+                        savedRows[0]["Min_v"] = minText;
+                        savedRows[0]["Max_v"] = maxText;
                         double scale = 1.0;
-                        if (cellText6 == "2")
+                        if (modeText == "2")
                         {
-                            CommonUtils.GetScale(cellText4, ref scale);
+                            CommonUtils.GetScale(scaleText, ref scale);
                         }
 
-                        array2[0]["Default_v"] = double.Parse(cellText) * scale;
+                        savedRows[0]["Default_v"] = double.Parse(defaultText) * scale;
                     }
 
-                    cellText8 = GetCellText(GridDetail[13, i].Value);
-                    if (cellText8.Length == 0)
+                    accessLevelText = GetCellText(GridDetail[13, i].Value);
+                    if (accessLevelText.Length == 0)
                     {
-                        cellText8 = "0";
+                        accessLevelText = "0";
                     }
 
-                    array2[0]["AccessLvl"] = cellText8;
-                    array2[0]["Online"] = GetCellText(GridDetail[14, i].Value);
-                    array2[0]["ReadOnly"] = GetCellText(GridDetail[15, i].Value);
-                    array2[0]["UpdateTime"] = DateTime.Now;
+                    savedRows[0]["AccessLvl"] = accessLevelText;
+                    savedRows[0]["Online"] = GetCellText(GridDetail[14, i].Value);
+                    savedRows[0]["ReadOnly"] = GetCellText(GridDetail[15, i].Value);
+                    savedRows[0]["UpdateTime"] = DateTime.Now;
                 }
                 else
                 {
-                    DataRow dataRow = dtparameter.NewRow();
-                    dataRow["ParNo"] =
-                        CommonUtils.ParameterConvertTOAddress(currentGroupNo + "." + num);
-                    dataRow["GroupNo"] = currentGroupNo;
-                    dataRow[mainForm.Language_Lib.sParName] = GetCellText(GridDetail[2, i].Value);
-                    dataRow["istable"] = GetCellText(GridDetail[3, i].Value);
+                    DataRow newRow = dtparameter.NewRow();
+                    newRow["ParNo"] =
+                        CommonUtils.ParameterConvertTOAddress(currentGroupNo + "." + parIndex);
+                    newRow["GroupNo"] = currentGroupNo;
+                    newRow[mainForm.Language_Lib.sParName] = GetCellText(GridDetail[2, i].Value);
+                    newRow["istable"] = GetCellText(GridDetail[3, i].Value);
                     if (Convert.ToBoolean(GetCellText(GridDetail[3, i].Value)))
                     {
-                        dataRow["table_no"] = GetCellText(GridDetail[5, i].Value);
-                        dataRow["Default_v"] = GetCellText(GridDetail[12, i].Value);
-                        cellText4 = GetCellText(GridDetail[6, i].Value);
-                        if (cellText4.Length == 0)
+                        newRow["table_no"] = GetCellText(GridDetail[5, i].Value);
+                        newRow["Default_v"] = GetCellText(GridDetail[12, i].Value);
+                        scaleText = GetCellText(GridDetail[6, i].Value);
+                        if (scaleText.Length == 0)
                         {
-                            dataRow["scale"] = DBNull.Value;
+                            newRow["scale"] = DBNull.Value;
                         }
                         else
                         {
-                            dataRow["scale"] = cellText4;
+                            newRow["scale"] = scaleText;
                         }
 
-                        cellText5 = GetCellText(GridDetail[7, i].Value);
-                        if (cellText5.Length == 0)
+                        typeText = GetCellText(GridDetail[7, i].Value);
+                        if (typeText.Length == 0)
                         {
-                            dataRow["type"] = DBNull.Value;
+                            newRow["type"] = DBNull.Value;
                         }
                         else
                         {
-                            dataRow["type"] = cellText5;
+                            newRow["type"] = typeText;
                         }
 
-                        cellText7 = GetCellText(GridDetail[8, i].Value);
-                        if (cellText7.Length == 0)
+                        unitText = GetCellText(GridDetail[8, i].Value);
+                        if (unitText.Length == 0)
                         {
-                            dataRow["Unit"] = DBNull.Value;
+                            newRow["Unit"] = DBNull.Value;
                         }
                         else
                         {
-                            dataRow["Unit"] = cellText7;
+                            newRow["Unit"] = unitText;
                         }
 
-                        cellText2 = GetCellText(GridDetail[10, i].Value);
-                        if (cellText2.Length == 0)
+                        minText = GetCellText(GridDetail[10, i].Value);
+                        if (minText.Length == 0)
                         {
-                            cellText2 = "";
+                            minText = "";
                         }
 
-                        dataRow["Min_v"] = cellText2;
-                        cellText3 = GetCellText(GridDetail[11, i].Value);
-                        if (cellText3.Length == 0)
+                        newRow["Min_v"] = minText;
+                        maxText = GetCellText(GridDetail[11, i].Value);
+                        if (maxText.Length == 0)
                         {
-                            cellText3 = "";
+                            maxText = "";
                         }
 
-                        dataRow["Max_v"] = cellText3;
+                        newRow["Max_v"] = maxText;
                     }
                     else
                     {
-                        dataRow["table_no"] = DBNull.Value;
-                        cellText4 = GetCellText(GridDetail[6, i].Value);
-                        if (cellText4.Length == 0)
+                        newRow["table_no"] = DBNull.Value;
+                        scaleText = GetCellText(GridDetail[6, i].Value);
+                        if (scaleText.Length == 0)
                         {
-                            cellText4 = "0";
+                            scaleText = "0";
                         }
 
-                        dataRow["scale"] = cellText4;
-                        cellText5 = GetCellText(GridDetail[7, i].Value);
-                        if (cellText5.Length == 0)
+                        newRow["scale"] = scaleText;
+                        typeText = GetCellText(GridDetail[7, i].Value);
+                        if (typeText.Length == 0)
                         {
-                            cellText5 = "0";
+                            typeText = "0";
                         }
 
-                        dataRow["type"] = cellText5;
-                        dataRow["Unit"] = GetCellText(GridDetail[8, i].Value);
-                        cellText6 = GetCellText(GridDetail[9, i].Value);
-                        if (cellText6.Length == 0)
+                        newRow["type"] = typeText;
+                        newRow["Unit"] = GetCellText(GridDetail[8, i].Value);
+                        modeText = GetCellText(GridDetail[9, i].Value);
+                        if (modeText.Length == 0)
                         {
-                            cellText6 = "2";
+                            modeText = "2";
                         }
 
-                        dataRow["Mode"] = cellText6;
-                        if (cellText6 != "2")
+                        newRow["Mode"] = modeText;
+                        if (modeText != "2")
                         {
-                            cellText4 = "0";
+                            scaleText = "0";
                         }
 
-                        dataRow["scale"] = cellText4;
-                        cellText2 = GetCellText(GridDetail[10, i].Value);
-                        if (cellText2.Length == 0)
+                        newRow["scale"] = scaleText;
+                        minText = GetCellText(GridDetail[10, i].Value);
+                        if (minText.Length == 0)
                         {
-                            cellText2 = "0";
+                            minText = "0";
                         }
 
-                        cellText3 = GetCellText(GridDetail[11, i].Value);
-                        if (cellText3.Length == 0)
+                        maxText = GetCellText(GridDetail[11, i].Value);
+                        if (maxText.Length == 0)
                         {
-                            cellText3 = "0";
+                            maxText = "0";
                         }
 
-                        cellText = GetCellText(GridDetail[12, i].Value);
-                        if (cellText.Length == 0)
+                        defaultText = GetCellText(GridDetail[12, i].Value);
+                        if (defaultText.Length == 0)
                         {
-                            cellText = "0";
+                            defaultText = "0";
                         }
 
-                        CommonUtils.NumberConvertor(ref cellText2, cellText6, cellText5);
-                        CommonUtils.NumberConvertor(ref cellText3, cellText6, cellText5);
-                        CommonUtils.NumberConvertor(ref cellText, cellText6, cellText5);
-                        dataRow["Max_v"] = cellText3;
-                        dataRow["Min_v"] = cellText2;
+                        CommonUtils.NumberConvertor(ref minText, modeText, typeText);
+                        CommonUtils.NumberConvertor(ref maxText, modeText, typeText);
+                        CommonUtils.NumberConvertor(ref defaultText, modeText, typeText);
+                        newRow["Max_v"] = maxText;
+                        newRow["Min_v"] = minText;
                         double scale = 1.0;
-                        CommonUtils.GetScale(cellText4, ref scale);
-                        dataRow["Default_v"] = double.Parse(cellText) * scale;
+                        CommonUtils.GetScale(scaleText, ref scale);
+                        newRow["Default_v"] = double.Parse(defaultText) * scale;
                     }
 
-                    cellText8 = GetCellText(GridDetail[13, i].Value);
-                    if (cellText8.Length == 0)
+                    accessLevelText = GetCellText(GridDetail[13, i].Value);
+                    if (accessLevelText.Length == 0)
                     {
-                        cellText8 = "0";
+                        accessLevelText = "0";
                     }
 
-                    dataRow["AccessLvl"] = cellText8;
-                    dataRow["Online"] = GetCellText(GridDetail[14, i].Value);
-                    dataRow["ReadOnly"] = GetCellText(GridDetail[15, i].Value);
-                    dataRow["UpdateTime"] = DateTime.Now;
-                    dtparameter.Rows.Add(dataRow);
+                    newRow["AccessLvl"] = accessLevelText;
+                    newRow["Online"] = GetCellText(GridDetail[14, i].Value);
+                    newRow["ReadOnly"] = GetCellText(GridDetail[15, i].Value);
+                    newRow["UpdateTime"] = DateTime.Now;
+                    dtparameter.Rows.Add(newRow);
                 }
 
-                num++;
+                parIndex++;
             }
         }
 
@@ -1441,13 +1441,13 @@ namespace Zalvalix.MelveTec.Software.DriveScan
         {
             for (int i = 0; i < GridDetail.RowCount; i++)
             {
-                string cellText = GetCellText(GridDetail[10, i].Value);
-                string cellText2 = GetCellText(GridDetail[11, i].Value);
-                string cellText3 = GetCellText(GridDetail[7, i].Value);
-                string cellText4 = GetCellText(GridDetail[9, i].Value);
-                string cellText5 = GetCellText(GridDetail[12, i].Value);
+                string minText = GetCellText(GridDetail[10, i].Value);
+                string maxText = GetCellText(GridDetail[11, i].Value);
+                string typeText = GetCellText(GridDetail[7, i].Value);
+                string modeText = GetCellText(GridDetail[9, i].Value);
+                string defaultText = GetCellText(GridDetail[12, i].Value);
                 if (!Convert.ToBoolean(GridDetail[0, i].Value) && !Convert.ToBoolean(GridDetail[3, i].Value) &&
-                    !CheckTextInputValue(i, cellText, cellText2, cellText3, cellText4, cellText5))
+                    !CheckTextInputValue(i, minText, maxText, typeText, modeText, defaultText))
                 {
                     return false;
                 }
@@ -1479,15 +1479,15 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 defaultValue = "0";
             }
 
-            double num = 1.0;
-            string cellText = GetCellText(GridDetail[6, rowindex].Value);
-            CommonUtils.GetScale(cellText, ref num);
+            double scaleFactor = 1.0;
+            string scaleText = GetCellText(GridDetail[6, rowindex].Value);
+            CommonUtils.GetScale(scaleText, ref scaleFactor);
             if (type == "0" || type == "1" || type == "2" || type == "3")
             {
                 if (mode == "2")
                 {
-                    decimal d = Convert.ToDecimal(min) * (decimal)num;
-                    if (d != (long)d)
+                    decimal scaledValue = Convert.ToDecimal(min) * (decimal)scaleFactor;
+                    if (scaledValue != (long)scaledValue)
                     {
                         GridDetail[10, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sMin, mainForm.Language_Lib.sScale);
@@ -1496,8 +1496,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    d = Convert.ToDecimal(max) * (decimal)num;
-                    if (d != (long)d)
+                    scaledValue = Convert.ToDecimal(max) * (decimal)scaleFactor;
+                    if (scaledValue != (long)scaledValue)
                     {
                         GridDetail[11, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sMax, mainForm.Language_Lib.sScale);
@@ -1506,8 +1506,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    d = Convert.ToDecimal(defaultValue) * (decimal)num;
-                    if (d != (long)d)
+                    scaledValue = Convert.ToDecimal(defaultValue) * (decimal)scaleFactor;
+                    if (scaledValue != (long)scaledValue)
                     {
                         GridDetail[12, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         MessageBoxUtils.ShowErrMsg("UE10014", mainForm.Language_Lib.sDefault, mainForm.Language_Lib.sScale);
@@ -1522,32 +1522,32 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             {
                 case "0":
                 {
-                    long num2 = Convert.ToInt64(min, 2);
-                    min = num2.ToString();
-                    long num3 = Convert.ToInt64(max, 2);
-                    max = num3.ToString();
-                    long num4 = Convert.ToInt64(defaultValue, 2);
-                    defaultValue = num4.ToString();
+                    long minNumber = Convert.ToInt64(min, 2);
+                    min = minNumber.ToString();
+                    long maxNumber = Convert.ToInt64(max, 2);
+                    max = maxNumber.ToString();
+                    long defaultNumber = Convert.ToInt64(defaultValue, 2);
+                    defaultValue = defaultNumber.ToString();
                     break;
                 }
                 case "1":
                 {
-                    long num5 = Convert.ToInt64(min, 8);
-                    min = num5.ToString();
-                    long num6 = Convert.ToInt64(max, 8);
-                    max = num6.ToString();
-                    long num7 = Convert.ToInt64(defaultValue, 8);
-                    defaultValue = num7.ToString();
+                    long minNumber = Convert.ToInt64(min, 8);
+                    min = minNumber.ToString();
+                    long maxNumber = Convert.ToInt64(max, 8);
+                    max = maxNumber.ToString();
+                    long defaultNumber = Convert.ToInt64(defaultValue, 8);
+                    defaultValue = defaultNumber.ToString();
                     break;
                 }
                 case "3":
                 {
-                    long num8 = Convert.ToInt64(min, 16);
-                    min = num8.ToString();
-                    long num9 = Convert.ToInt64(max, 16);
-                    max = num9.ToString();
-                    long num10 = Convert.ToInt64(defaultValue, 16);
-                    defaultValue = num10.ToString();
+                    long minNumber = Convert.ToInt64(min, 16);
+                    min = minNumber.ToString();
+                    long maxNumber = Convert.ToInt64(max, 16);
+                    max = maxNumber.ToString();
+                    long defaultNumber = Convert.ToInt64(defaultValue, 16);
+                    defaultValue = defaultNumber.ToString();
                     break;
                 }
             }
@@ -1555,8 +1555,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             switch (type)
             {
                 case "0":
-                    if (double.Parse(min) * num < 0.0 - Math.Pow(2.0, 15.0) ||
-                        double.Parse(min) * num > Math.Pow(2.0, 15.0) - 1.0)
+                    if (double.Parse(min) * scaleFactor < 0.0 - Math.Pow(2.0, 15.0) ||
+                        double.Parse(min) * scaleFactor > Math.Pow(2.0, 15.0) - 1.0)
                     {
                         GridDetail[10, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1575,8 +1575,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(max) * num < 0.0 - Math.Pow(2.0, 15.0) ||
-                        double.Parse(max) * num > Math.Pow(2.0, 15.0) - 1.0)
+                    if (double.Parse(max) * scaleFactor < 0.0 - Math.Pow(2.0, 15.0) ||
+                        double.Parse(max) * scaleFactor > Math.Pow(2.0, 15.0) - 1.0)
                     {
                         GridDetail[11, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1595,8 +1595,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(defaultValue) * num < 0.0 - Math.Pow(2.0, 15.0) ||
-                        double.Parse(defaultValue) * num > Math.Pow(2.0, 15.0) - 1.0)
+                    if (double.Parse(defaultValue) * scaleFactor < 0.0 - Math.Pow(2.0, 15.0) ||
+                        double.Parse(defaultValue) * scaleFactor > Math.Pow(2.0, 15.0) - 1.0)
                     {
                         GridDetail[12, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1626,7 +1626,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                     break;
                 case "1":
-                    if (double.Parse(min) * num > Math.Pow(2.0, 16.0) - 1.0 || double.Parse(min) * num < 0.0)
+                    if (double.Parse(min) * scaleFactor > Math.Pow(2.0, 16.0) - 1.0 || double.Parse(min) * scaleFactor < 0.0)
                     {
                         GridDetail[10, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1645,7 +1645,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(max) * num > Math.Pow(2.0, 16.0) - 1.0 || double.Parse(max) * num < 0.0)
+                    if (double.Parse(max) * scaleFactor > Math.Pow(2.0, 16.0) - 1.0 || double.Parse(max) * scaleFactor < 0.0)
                     {
                         GridDetail[11, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1664,7 +1664,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(defaultValue) * num > Math.Pow(2.0, 16.0) - 1.0)
+                    if (double.Parse(defaultValue) * scaleFactor > Math.Pow(2.0, 16.0) - 1.0)
                     {
                         GridDetail[12, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1694,8 +1694,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                     break;
                 case "2":
-                    if (double.Parse(min) * num < 0.0 - Math.Pow(2.0, 31.0) ||
-                        double.Parse(min) * num > Math.Pow(2.0, 31.0) - 1.0)
+                    if (double.Parse(min) * scaleFactor < 0.0 - Math.Pow(2.0, 31.0) ||
+                        double.Parse(min) * scaleFactor > Math.Pow(2.0, 31.0) - 1.0)
                     {
                         GridDetail[10, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1714,8 +1714,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(max) * num < 0.0 - Math.Pow(2.0, 31.0) ||
-                        double.Parse(max) * num > Math.Pow(2.0, 31.0) - 1.0)
+                    if (double.Parse(max) * scaleFactor < 0.0 - Math.Pow(2.0, 31.0) ||
+                        double.Parse(max) * scaleFactor > Math.Pow(2.0, 31.0) - 1.0)
                     {
                         GridDetail[11, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1734,8 +1734,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(defaultValue) * num < 0.0 - Math.Pow(2.0, 31.0) ||
-                        double.Parse(defaultValue) * num > Math.Pow(2.0, 31.0) - 1.0)
+                    if (double.Parse(defaultValue) * scaleFactor < 0.0 - Math.Pow(2.0, 31.0) ||
+                        double.Parse(defaultValue) * scaleFactor > Math.Pow(2.0, 31.0) - 1.0)
                     {
                         GridDetail[12, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1765,7 +1765,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                     break;
                 case "3":
-                    if (double.Parse(min) * num > Math.Pow(2.0, 32.0) - 1.0 || double.Parse(min) * num < 0.0)
+                    if (double.Parse(min) * scaleFactor > Math.Pow(2.0, 32.0) - 1.0 || double.Parse(min) * scaleFactor < 0.0)
                     {
                         GridDetail[10, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1783,7 +1783,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(max) * num > Math.Pow(2.0, 32.0) - 1.0 || double.Parse(max) * num < 0.0)
+                    if (double.Parse(max) * scaleFactor > Math.Pow(2.0, 32.0) - 1.0 || double.Parse(max) * scaleFactor < 0.0)
                     {
                         GridDetail[11, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1801,7 +1801,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         return false;
                     }
 
-                    if (double.Parse(defaultValue) * num > Math.Pow(2.0, 32.0) - 1.0)
+                    if (double.Parse(defaultValue) * scaleFactor > Math.Pow(2.0, 32.0) - 1.0)
                     {
                         GridDetail[12, rowindex].Style.BackColor = Const.Const.BackColor.Error;
                         if (Settings.Default.language == "zh-CHS")
@@ -1874,10 +1874,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
         private void btnDown_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            num = GridGroup.RowCount <= 0 ? 0 : GridGroup.CurrentCell.RowIndex;
+            int nextRowIndex = 0;
+            nextRowIndex = GridGroup.RowCount <= 0 ? 0 : GridGroup.CurrentCell.RowIndex;
 
-            num++;
+            nextRowIndex++;
             GroupEdition groupEdition = new GroupEdition(DataBaseConnecteString,
                 (GridGroup.RowCount <= 0 ? 0 : int.Parse(currentGroupNo) + 1).ToString(), GridGroup.CurrentRow?.Cells[1].Value.ToString(),
                 GridGroup.CurrentRow?.Cells[3].Value.ToString(), isCanEdit: false);
@@ -1903,11 +1903,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             DialogResult dialogResult = openFileDialog.ShowDialog(this);
             if (dialogResult == DialogResult.OK)
             {
-                DataTable dataTable = new ExcelUtil().OpenExcel(openFileDialog.FileName, true, "ParameterMaster");
-                if (dataTable != null)
+                DataTable importedTable = new ExcelUtil().OpenExcel(openFileDialog.FileName, true, "ParameterMaster");
+                if (importedTable != null)
                 {
                     dtparameter.Rows.Clear();
-                    dtparameter = dataTable;
+                    dtparameter = importedTable;
                 }
                 else
                 {
@@ -1946,9 +1946,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             GetGroupMaster("");
             if (GridGroup.RowCount > 0)
             {
-                string cellText = GetCellText(GridGroup.Rows[GridGroup.CurrentCell.RowIndex].Cells[2].Value);
-                strWhere = " where a.GroupNo = " + cellText;
-                currentGroupNo = cellText;
+                string groupNo = GetCellText(GridGroup.Rows[GridGroup.CurrentCell.RowIndex].Cells[2].Value);
+                strWhere = " where a.GroupNo = " + groupNo;
+                currentGroupNo = groupNo;
                 GetResourcePar(strWhere);
             }
         }
@@ -1975,8 +1975,8 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 return;
             }
 
-            string cellText = GetCellText(GridDetail[9, rowIndex].Value);
-            if (cellText.Length == 0)
+            string modeText = GetCellText(GridDetail[9, rowIndex].Value);
+            if (modeText.Length == 0)
             {
                 GridDetail[9, rowIndex].Value = "2";
                 GridDetail[10, rowIndex].ReadOnly = false;
@@ -1988,22 +1988,22 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 return;
             }
 
-            string text = GetCellText(GridDetail[7, rowIndex].Value);
-            switch (text.Length)
+            string typeText = GetCellText(GridDetail[7, rowIndex].Value);
+            switch (typeText.Length)
             {
                 case 0:
-                    text = "0";
+                    typeText = "0";
                     break;
             }
 
-            if (!(text == "0") && !(text == "1"))
+            if (!(typeText == "0") && !(typeText == "1"))
             {
-                if (!(text == "2") && !(text == "3"))
+                if (!(typeText == "2") && !(typeText == "3"))
                 {
                     return;
                 }
 
-                switch (cellText)
+                switch (modeText)
                 {
                     case "0":
                         ((DataGridViewTextBoxCell)GridDetail[10, rowIndex]).MaxInputLength = 32;
@@ -2016,7 +2016,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         ((DataGridViewTextBoxCell)GridDetail[12, rowIndex]).MaxInputLength = 12;
                         break;
                     case "2":
-                        if (text == "0")
+                        if (typeText == "0")
                         {
                             ((DataGridViewTextBoxCell)GridDetail[10, rowIndex]).MaxInputLength = 11;
                             ((DataGridViewTextBoxCell)GridDetail[11, rowIndex]).MaxInputLength = 11;
@@ -2039,7 +2039,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             }
             else
             {
-                switch (cellText)
+                switch (modeText)
                 {
                     case "0":
                         ((DataGridViewTextBoxCell)GridDetail[10, rowIndex]).MaxInputLength = 16;
@@ -2052,7 +2052,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         ((DataGridViewTextBoxCell)GridDetail[12, rowIndex]).MaxInputLength = 6;
                         break;
                     case "2":
-                        if (text == "0")
+                        if (typeText == "0")
                         {
                             ((DataGridViewTextBoxCell)GridDetail[10, rowIndex]).MaxInputLength = 6;
                             ((DataGridViewTextBoxCell)GridDetail[11, rowIndex]).MaxInputLength = 6;
@@ -2119,9 +2119,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     dataGridView.CurrentCell is DataGridViewTextBoxCell &&
                     GetCellText(dataGridView[9, e.RowIndex].Value) == "2")
                 {
-                    string cellText = GetCellText(dataGridView[6, e.RowIndex].Value);
+                    string scaleText = GetCellText(dataGridView[6, e.RowIndex].Value);
                     dataGridView.CurrentCell.Value =
-                        CommonUtils.FormartValue(cellText, dataGridView.CurrentCell.EditedFormattedValue.ToString());
+                        CommonUtils.FormartValue(scaleText, dataGridView.CurrentCell.EditedFormattedValue.ToString());
                 }
             }
         }
