@@ -996,7 +996,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                     //等待收发数据流程执行完毕
                     CommonUtils.WaitingSend(this.mainForm);
-                    if (this.mainForm.ReturnStatus == 0x30)
+                    if (this.mainForm.ReturnStatus == Const.Const.PRO.STATUS_RETURN_CODE_ERR)
                     {
                         this.GridDetail[5, i].Value = "NOT_ACTIVE";
                         this.GridDetail[5, i].Style.BackColor = Const.Const.BackColor.Error;
@@ -1030,7 +1030,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             this.mainForm.WriteToSerial(intList.ToArray(), 0, intList.Count, "TDX");
 
             CommonUtils.WaitingSend(this.mainForm);
-            if (this.mainForm.ReturnStatus == 0x30)
+            if (this.mainForm.ReturnStatus == Const.Const.PRO.STATUS_RETURN_CODE_ERR)
             {
                 this.ErrorCodeRequest(intList, groupNo, ParCount, i, crc);
                 return;
@@ -1078,7 +1078,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
                         //等待收发数据流程执行完毕
                         CommonUtils.WaitingSend(this.mainForm);
-                        if (this.mainForm.ReturnStatus == 0x30)
+                        if (this.mainForm.ReturnStatus == Const.Const.PRO.STATUS_RETURN_CODE_ERR)
                         {
                             for (int k = j + i; k < ParCount; k++)
                             {

@@ -904,7 +904,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             mainForm.Addr_high = Convert.ToByte(groupNo);
             mainForm.Addr_low = 0x00;
             mainForm.WriteToSerial(sendingList.ToArray(), 0, sendingList.Count, "TDX");
-            if (mainForm.ReturnStatus == 0x30)  //未通信，超时
+            if (mainForm.ReturnStatus == Const.Const.PRO.STATUS_RETURN_CODE_ERR)  //未通信，超时
             {
                 return;
             }
@@ -1013,7 +1013,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 mainForm.Addr_high = Convert.ToByte(groupNo);
                 mainForm.Addr_low = 0x00;
                 mainForm.WriteToSerial(sendingList.ToArray(), 0, sendingList.Count, "TDX");
-                if (mainForm.ReturnStatus != 0x30)
+                if (mainForm.ReturnStatus != Const.Const.PRO.STATUS_RETURN_CODE_ERR)
                 {
                     if (backgroundWorker.CancellationPending)
                     {

@@ -385,7 +385,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             bool _bo = mainForm.WriteToSerial(sendingList.ToArray(), 0, sendingList.Count, "TDX");
             //取得参数值异常，不进行验证，直接退出
             if (!_bo) return false;
-            if (mainForm.ReturnStatus == 48)
+            if (mainForm.ReturnStatus == Zalvalix.MelveTec.Software.DriveScan.Const.Const.PRO.STATUS_RETURN_CODE_ERR)
             {
                 //当分层批次读取数据失败，改成逐条读取，解决在诊断里修改了参数导制其读取失败问题
                 ErrorCodeRequest(sendingList, groupNo, ParCount, i, _crc_0);
@@ -454,7 +454,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                     intList.Add((byte)(crc & 0xFFF));
                     CommonUtils.WaitingSend(mainForm);
                     mainForm.WriteToSerial(intList.ToArray(), 0, intList.Count, "TDX");
-                    if (mainForm.ReturnStatus == 48)
+                    if (mainForm.ReturnStatus == Zalvalix.MelveTec.Software.DriveScan.Const.Const.PRO.STATUS_RETURN_CODE_ERR)
                     {
                         for (var k = j + i; k < i + ParCount; k++)
                         {

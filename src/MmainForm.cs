@@ -204,7 +204,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
 
 		private object _lockObject = new object();
 
-		private byte returnStatus = 0x20;
+		private byte returnStatus = Const.Const.PRO.STATUS_RETURN_PACKET_OK;
 
 		public byte ReturnStatus
 		{

@@ -726,11 +726,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
             }
             isBufferValid = CRC_Validating(ref buffer, _mainForm.Crc16Table,_mainForm.BLN_RSSelect);
             allRead = byteToHex(buffer, 0, buffer.Length - 1);
-            _mainForm.ReturnStatus = 0x20;
+            _mainForm.ReturnStatus = Const.Const.PRO.STATUS_RETURN_PACKET_OK;
             if (!isBufferValid)
             {
                 _mainForm.RefreshPortMonitor(allRead, "CRC_ERR");
-                _mainForm.ReturnStatus = 0x21;
+                _mainForm.ReturnStatus = Const.Const.PRO.STATUS_RETURN_CRC_ERR;
                 _mainForm.IsSending = false;
                 return false;
             }
