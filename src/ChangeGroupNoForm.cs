@@ -90,11 +90,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
             return true;
         }
 
-        private static int GetParNoBase(int groupNo)
-        {
-            return groupNo >= 100 ? (groupNo - 100) * 100 + 1000 : groupNo * 100 + 5000;
-        }
-
         private void btnClose_Click(object sender, EventArgs e)
         {
 
@@ -275,7 +270,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                         DataTable srcMstTable = hiOleDbAdapter.Select(sql, "where groupNo =" + srcGroupNo, "");
                         DataTable dstMstTable = hiOleDbAdapter.Select(sql, "where groupNo =" + dstGroupNo, "");
 
-                        int intDiffNo = GetParNoBase(int.Parse(dstGroupNo)) - GetParNoBase(int.Parse(srcGroupNo));
+                        int intDiffNo = int.Parse(CommonUtils.ParameterConvertTOAddress(dstGroupNo + ".0")) - int.Parse(CommonUtils.ParameterConvertTOAddress(srcGroupNo + ".0"));
                         foreach (DataRow row in srcMstTable.Rows)
                         {
                             row["groupNo"] = dstGroupNo;
