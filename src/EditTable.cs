@@ -330,10 +330,6 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 else
                 {
                     DataRow[] drs = dtTableDetail.Select("table_no=" + strTableNo + " and item_no=" + strItemNo);
-                    if (drs.Length == 0)
-                    {
-                        return true;
-                    }
                     if (drs.Length > 0)
                     {
                         if (Zalvalix.MelveTec.Software.DriveScan.Properties.Settings.Default.language == "zh-CHS")
@@ -353,6 +349,10 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                             }
                         }
                         
+                    }
+                    else
+                    {
+                        return true;
                     }
                 }
 
