@@ -467,9 +467,9 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                                 }
                                 GridDetail[(int)PARAM_INDEX.SETTING, k].Value = "NOT_ACTIVE";
                                 GridDetail[(int)PARAM_INDEX.SETTING, k].Style.BackColor = Zalvalix.MelveTec.Software.DriveScan.Const.Const.BackColor.Error;
-
-                                Application.DoEvents();
                             }));
+
+                            Application.DoEvents();
                         }
                         break;
                     }
