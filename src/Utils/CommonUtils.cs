@@ -761,7 +761,7 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
             while ((_mainForm.IsSending) && _mainForm.IsConnected)
             {
                 nowTimerTo = DateTime.Now;
-                if ((nowTimerTo - nowTimer).Milliseconds > iWaitTimer)
+                if ((nowTimerTo - nowTimer).TotalMilliseconds > iWaitTimer)
                 {
                     _mainForm.pnlTXD.BackColor = Color.Gray;
                     return false;
