@@ -955,11 +955,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan.Utils
             {
                 currentDoubleValue = (UInt16)currentDoubleValue;
             }
-            else if (strType == "3")
+            else if (strType == "2")
             {
                 currentDoubleValue = (Int32)currentDoubleValue;
             }
-            else if (strType == "2")
+            else if (strType == "3")
             {
                 currentDoubleValue = (UInt32)currentDoubleValue;
             }

@@ -184,6 +184,10 @@ namespace DriveScan.Tests
 
                 Call(am, "SetReadingValue", 0);
                 Assert.Equal("500", grid[5, 0].Value);
+                grid[20, 0].Value = "2"; // read as a signed 32-bit parameter
+                main.FinishingBinaryData("1=1.1=-5");
+                Call(am, "SetReadingValue", 0);
+                Assert.Equal("-5", grid[5, 0].Value);
 
                 grid[0, 1].Value = "U";
                 Call(am, "button2_Click"); // Write, no port open: its frames take 2 and 5 as bytes
