@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Zalvalix.MelveTec.Software.DriveScan.Utils;
+using Zalvalix.MelveTec.Software.DriveScan.Logs;
 using Zalvalix.MelveTec.Software.DriveScan.Properties;
 using Zalvalix.MelveTec.Software.DriveScan.Controls;
 using System.Data;
@@ -789,8 +790,11 @@ namespace Zalvalix.MelveTec.Software.DriveScan
                 btnSave.Enabled = true;
                 btnColse.Enabled = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.BChange = false;
+                LogUtils.SetErrLog(ex, "E99999");
+                MessageBoxUtils.ShowErrMsg("E99999");
             }
             finally
             {

@@ -126,6 +126,27 @@ namespace DriveScan.Tests
             }
         }
 
+        // Edit Channels: a save that stops partway (a row added above the eight channels has no channel of its own) is reported, not taken as a change
+        [Fact]
+        public void ChannelSaveThatStopsPartwayIsReportedAndNotTakenAsAChange()
+        {
+            string cs = TestDatabase.Create("INSERT INTO TableDetail (table_no, item_no, name, name_cn) VALUES (72, 1, 'Run', 'Run');" + string.Concat(Enumerable.Range(9900, 60).Select(par =>
+                "INSERT INTO ResourceMaster (ParNo, ParName, GroupNo, Load, istable, table_no, scale, type, Mode, Min_v, Max_v, ReadOnly) VALUES (" + par + ", 'P', 49, 1, 1, 72, 0, 0, 2, '0', '9', 0);")));
+            System.Data.DataTable channels = new System.Data.DataTable();
+            foreach (string column in new[] { "ParName", "Color", "Font", "Load", "Div", "Offset", "Binary_trace", "ParNo", "GroupNo" })
+                channels.Columns.Add(column);
+            for (int i = 0; i < 8; i++)
+                channels.Rows.Add("P", "#FF0000", "#000000", "1", "5", "5", "1", "", "49");
+            using (MmainForm main = new MmainForm())
+            using (ChartConfigDialog dialog = new ChartConfigDialog(ref channels, cs, main, new Dictionary<string, Dictionary<string, List<double>>>()))
+            {
+                dialog.Show();
+                typeof(ChartConfigDialog).GetMethod("btnAdd_Click", Own).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                Assert.Single(Dialogs.Answer(() => typeof(ChartConfigDialog).GetMethod("btnSave_Click", Own, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                Assert.False(dialog.BChange);
+            }
+        }
+
         [Fact]
         public void ValuesAreScaledToGridDivisions()
         {
