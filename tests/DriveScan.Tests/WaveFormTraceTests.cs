@@ -126,7 +126,7 @@ namespace DriveScan.Tests
             }
         }
 
-        // Edit Channels: a save that stops partway (a row added above the eight channels has no channel of its own) is reported, not taken as a change
+        // Edit Channels: a save that stops partway (a row added above the eight channels pushes the eighth past the channel table) is reported, not taken as a change
         [Fact]
         public void ChannelSaveThatStopsPartwayIsReportedAndNotTakenAsAChange()
         {
